@@ -1,0 +1,133 @@
+using UnityEngine;
+
+/// <summary>
+/// Drives a LuckyRollCtrl every frame while spinning, then shows the prize for 4.5 seconds before
+/// going back to idle.
+/// </summary>
+public class ChargeLuckyRoll : MonoBehaviour {
+
+		LuckyRollCtrl l = new LuckyRollCtrl ();
+		float timer = 0;
+		public Transform wCircle;
+		public Transform wLight;
+		public Transform wPrize;
+		public Transform wPrizePic;
+
+		float wMidValue;
+		float endTimer = 0;
+
+		public Transform wPointer;
+		public bool isTurn = true;
+
+		public void SetAllAngle (float Num)
+		{
+				l.allAngle = Num;
+		}
+
+		public float GetAllAngle ()
+		{
+				return l.allAngle;
+		}
+
+		/// <summary>
+		/// Passing false starts a spin; true means idle.
+		/// </summary>
+		public void SetIsPause (bool isturn)
+		{
+				isTurn = isturn;
+		}
+
+		public bool GetIsPause ()
+		{
+				return isTurn;
+		}
+
+		public void SetAccele (float acc)
+		{
+				l.accele = acc;
+		}
+
+		public float GetAccele ()
+		{
+				return l.accele;
+		}
+
+
+		void Start ()
+		{
+				wCircle = GameObject.Find ("RollCircle").GetComponent<Transform> ();
+				wLight = GameObject.Find ("anniu-glow").GetComponent<Transform> ();
+				wPrize = GameObject.Find ("EffectsDir").transform.FindChild ("jiangli").gameObject.GetComponent<Transform> ();
+				wPrizePic = GameObject.Find ("EffectsDir").transform.FindChild ("PrizePic").gameObject.GetComponent<Transform> ();
+				wPointer = GameObject.Find ("PointerParent").GetComponent<Transform> ();
+				l.wTrans = wPointer;
+		}
+
+		void Update ()
+		{
+
+
+				// Spins only while isTurn is false. Each frame moves the control forward by one
+				// step.
+				if (!isTurn) {
+						l.startTurn ();
+						wCircle.FindChild ("purple").gameObject.SetActive (true);
+						wLight.gameObject.SetActive (false);
+
+						// The control sets its own isTurn once the pointer has stopped at
+						// allAngle.
+						if (l.isTurn) {
+								wCircle.FindChild ("PrizeNotice").gameObject.SetActive (true);
+								wCircle.FindChild ("purple").gameObject.SetActive (false);
+								wPrize.gameObject.SetActive (true);
+								wPrizePic.gameObject.SetActive (true);
+								endTimer += Time.deltaTime;
+								if (endTimer >= 4.5f) {
+										wPrize.gameObject.SetActive (false);
+										wPrizePic.gameObject.SetActive (false);
+										wCircle.FindChild ("PrizeNotice").gameObject.SetActive (false);
+										endTimer = 0;
+										// The angles are zeroed here, so SetAllAngle must be
+										// called again before the next spin.
+										l.curAngle = 0;
+										l.allAngle = 0;
+										l.isTurn = false;
+										isTurn = true;
+								
+								}
+						}
+
+						// eulerAngles.z is in [0, 360), so this value is in (0, 360]. Example: a
+						// pointer at 300 gives 60, and the circle is set to 270.
+						wMidValue = Mathf.Abs (360 - wPointer.eulerAngles.z);
+						// Each 30-degree sector picks one circle angle. A value exactly on a
+						// border, such as 45, matches no range and takes the last branch.
+						if (wMidValue < 15 || wMidValue > 345) {
+								wCircle.eulerAngles = new Vector3 (0, 0, 330);
+						} else if (wMidValue > 15 && wMidValue < 45) {
+								wCircle.eulerAngles = new Vector3 (0, 0, 300);
+						} else if (wMidValue > 45 && wMidValue < 75) {
+								wCircle.eulerAngles = new Vector3 (0, 0, 270);
+						} else if (wMidValue > 75 && wMidValue < 105) {
+								wCircle.eulerAngles = new Vector3 (0, 0, 240);
+						} else if (wMidValue > 105 && wMidValue < 135) {
+								wCircle.eulerAngles = new Vector3 (0, 0, 210);
+						} else if (wMidValue > 135 && wMidValue < 165) {
+								wCircle.eulerAngles = new Vector3 (0, 0, 180);
+						} else if (wMidValue > 165 && wMidValue < 195) {
+								wCircle.eulerAngles = new Vector3 (0, 0, 150);
+						} else if (wMidValue > 195 && wMidValue < 225) {
+								wCircle.eulerAngles = new Vector3 (0, 0, 120);
+						} else if (wMidValue > 225 && wMidValue < 255) {
+								wCircle.eulerAngles = new Vector3 (0, 0, 90);
+						} else if (wMidValue > 255 && wMidValue < 285) {
+								wCircle.eulerAngles = new Vector3 (0, 0, 60);
+						} else if (wMidValue > 285 && wMidValue < 315) {
+								wCircle.eulerAngles = new Vector3 (0, 0, 30);
+						} else {
+								wCircle.eulerAngles = new Vector3 (0, 0, 360);
+						}
+				}
+
+		}
+}
