@@ -1,0 +1,169 @@
+// Stand-in for the Unity engine's object model (UnityEngine.Object, Component, Behaviour,
+// MonoBehaviour): plain C# objects driven by Frames, with Unity's lifecycle and coroutines.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public class Object
+    {
+        internal bool destroyed;
+        string objName = "";
+
+        public virtual string name { get { return objName; } set { objName = value; } }
+
+        public int GetInstanceID() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
+
+        public override string ToString() { return name + " (" + GetType().FullName + ")"; }
+
+        public override bool Equals(object other)
+        {
+            Object o = other as Object;
+            if (other != null && (object)o == null) return false;
+            return this == o;
+        }
+
+        public override int GetHashCode() { return GetInstanceID(); }
+
+        public static bool operator ==(Object a, Object b)
+        {
+            bool aNull = (object)a == null || a.destroyed;
+            bool bNull = (object)b == null || b.destroyed;
+            if (aNull || bNull) return aNull && bNull;
+            return ReferenceEquals(a, b);
+        }
+
+        public static bool operator !=(Object a, Object b) { return !(a == b); }
+
+        public static implicit operator bool(Object o) { return o != null; }
+
+        internal Object ShallowCopy() { return (Object)MemberwiseClone(); }
+
+        public static void Destroy(Object obj) { Frames.QueueDestroy(obj, 0); }
+
+        public static void Destroy(Object obj, float t) { Frames.QueueDestroy(obj, t); }
+
+        public static void DestroyImmediate(Object obj) { Frames.DestroyNow(obj); }
+
+        /// <summary>There are no scene loads here, so every object already survives them.</summary>
+        public static void DontDestroyOnLoad(Object target) { }
+
+        public static Object Instantiate(Object original) { return Frames.Clone(original, null); }
+
+        public static T Instantiate<T>(T original) where T : Object { return (T)Frames.Clone(original, null); }
+
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        {
+            Object copy = Frames.Clone(original, null);
+            Transform t = copy is GameObject ? ((GameObject)copy).transform : ((Component)copy).transform;
+            t.position = position;
+            t.rotation = rotation;
+            return copy;
+        }
+    }
+
+    public class Component : Object
+    {
+        internal GameObject owner;
+
+        public GameObject gameObject { get { return owner; } }
+
+        public Transform transform { get { return owner.transform; } }
+
+        public override string name { get { return owner.name; } set { owner.name = value; } }
+
+        public string tag { get { return owner.tag; } set { owner.tag = value; } }
+
+        public T GetComponent<T>() { return owner.GetComponent<T>(); }
+
+        public Component GetComponent(Type type) { return owner.GetComponent(type); }
+
+        public Component GetComponent(string type) { return owner.GetComponent(type); }
+
+        public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
+
+        public T[] GetComponentsInChildren<T>() { return owner.GetComponentsInChildren<T>(); }
+
+        public void SendMessage(string methodName) { owner.SendMessage(methodName); }
+
+        public void SendMessage(string methodName, object value) { owner.SendMessage(methodName, value); }
+    }
+
+    public class Behaviour : Component
+    {
+        bool isEnabled = true;
+        internal bool awoken;
+        internal bool started;
+
+        public bool enabled
+        {
+            get { return isEnabled; }
+            set
+            {
+                if (isEnabled == value) return;
+                isEnabled = value;
+                if (awoken && owner != null && owner.activeInHierarchy)
+                    Frames.Message(this, value ? "OnEnable" : "OnDisable");
+            }
+        }
+
+        public bool isActiveAndEnabled { get { return !destroyed && isEnabled && owner != null && owner.activeInHierarchy; } }
+    }
+
+    public class MonoBehaviour : Behaviour
+    {
+        public bool useGUILayout = true;
+
+        public Coroutine StartCoroutine(IEnumerator routine) { return Frames.StartRoutine(this, routine); }
+
+        public Coroutine StartCoroutine(string methodName)
+        {
+            MethodInfo m = Frames.FindMessage(GetType(), methodName, 0);
+            return m == null ? null : StartCoroutine((IEnumerator)m.Invoke(this, null));
+        }
+
+        public void StopCoroutine(Coroutine routine) { Frames.StopRoutine(this, routine, null); }
+
+        public void StopCoroutine(IEnumerator routine) { Frames.StopRoutine(this, null, routine); }
+
+        public void StopAllCoroutines() { Frames.StopRoutine(this, null, null); }
+
+        public void Invoke(string methodName, float time) { Frames.AddInvoke(this, methodName, time, -1); }
+
+        public void InvokeRepeating(string methodName, float time, float repeatRate) { Frames.AddInvoke(this, methodName, time, repeatRate); }
+
+        public void CancelInvoke() { Frames.CancelInvoke(this, null); }
+
+        public void CancelInvoke(string methodName) { Frames.CancelInvoke(this, methodName); }
+
+        public static void print(object message) { Debug.Log(message); }
+    }
+
+    public class YieldInstruction
+    {
+    }
+
+    public sealed class Coroutine : YieldInstruction
+    {
+        internal MonoBehaviour owner;
+        internal Stack<IEnumerator> routines = new Stack<IEnumerator>();
+        internal IEnumerator first;
+        internal object waitFor;
+        internal float waitUntil;
+        internal int resumeFrame;
+        internal bool done;
+    }
+
+    public sealed class WaitForSeconds : YieldInstruction
+    {
+        internal float seconds;
+
+        public WaitForSeconds(float seconds) { this.seconds = seconds; }
+    }
+
+    public sealed class WaitForEndOfFrame : YieldInstruction
+    {
+    }
+}
