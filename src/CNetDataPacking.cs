@@ -84,6 +84,7 @@ public class CNetDataPacking
 		}
 		
 		m_bwData.Write(data);
+		m_NowBufferSize += 1;
 		
 		return true;
 	}
@@ -96,6 +97,7 @@ public class CNetDataPacking
 		}
 		
 		m_bwData.Write(data);
+		m_NowBufferSize += 1;
 		
 		return true;
 	}
@@ -108,6 +110,7 @@ public class CNetDataPacking
 		}
 		
 		m_bwData.Write(data);
+		m_NowBufferSize += 2;
 		
 		return true;
 	}
@@ -120,6 +123,7 @@ public class CNetDataPacking
 		}
 		
 		m_bwData.Write(data);
+		m_NowBufferSize += 4;
 		
 		return true;
 	}
@@ -132,6 +136,7 @@ public class CNetDataPacking
 		}
 		
 		m_bwData.Write(data);
+		m_NowBufferSize += 4;
 		
 		return true;
 	}
@@ -141,6 +146,7 @@ public class CNetDataPacking
 			throw new Exception ();
 		}
 		m_bwData.Write(data);
+		m_NowBufferSize += 8;
 		return true;
 	}
 
@@ -156,6 +162,7 @@ public class CNetDataPacking
 			throw new Exception();
 		}
 		m_bwData.Write((UInt16)arrBuf.Length);
+		m_NowBufferSize += 2;
 
 		//检查剩余内存
 		if (CheckErrorCode(arrBuf.Length) > 0)
@@ -164,6 +171,7 @@ public class CNetDataPacking
 		}
 
 		m_bwData.Write(arrBuf);
+		m_NowBufferSize += arrBuf.Length;
 		
 		return true;
 	}
@@ -186,6 +194,7 @@ public class CNetDataPacking
 		m_bwData.Write(data.Hour);
 		m_bwData.Write(data.Minute);
 		m_bwData.Write(data.Second);
+		m_NowBufferSize += 24;
 		
 		return true;
 	}

@@ -37,7 +37,7 @@ public class CNetDataUnPacking
 	/// </summary>
 	public void Close()
 	{
-		if (!IsEnd(0))
+		if (!IsEnd(1))
 		{
 			string strMsg = "缓存大小为" + m_MaxDataArr.Length.ToString() + "字节,缓存中仍然有" + (m_MaxDataArr.Length - m_NowBufferSize).ToString() + "字节的数据没有读取";
 			throw new Exception(strMsg);
