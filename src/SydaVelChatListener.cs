@@ -44,7 +44,7 @@ public class SydaVelChatListener : ChatListener, GotyeListener
         Debug.LogError("ChatListener:onStartTalk=" + code);
         // Only a successful start tells the script layer that talking began; a failed start sends
         // no notification.
-        if (code == GotyeStatusCode.GotyeStatusCodeOK)
+        if (code == GotyeStatusCode.CodeOK)
         {
             object[] binArray = new object[] { true };
             Util.CallMethod("Game", "OnTalkState", binArray);
@@ -58,7 +58,7 @@ public class SydaVelChatListener : ChatListener, GotyeListener
         SydaVelManager.gotyeMessage = message;
         Debug.LogError("ChatListener:onStopTalk=" + code);
         
-        if (code == GotyeStatusCode.GotyeStatusCodeOK)
+        if (code == GotyeStatusCode.CodeOK)
         {
             // The recording is sent to the group and then replayed locally, so the speaker hears
             // their own message.

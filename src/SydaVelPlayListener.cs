@@ -16,7 +16,7 @@ public class SydaVelPlayListener :  GotyeListener, PlayListener
         GotyeUser loginUser = SydaVelManager.api.GetLoginUser();
         // The Game.SetMediaMsgPlayData script call fires only when the message being played was
         // sent by the logged-in user, and carries the media duration and sender name.
-        if (code == GotyeStatusCode.GotyeStatusCodeOK && 
+        if (code == GotyeStatusCode.CodeOK && 
             loginUser != null && 
             message.Sender != null && 
             loginUser.Name == message.Sender.Name)
