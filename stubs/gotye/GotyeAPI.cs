@@ -188,7 +188,7 @@ namespace gotye
             if (talkTarget == null) return GotyeStatusCode.CodeInvalidArgument;
             GotyeMessage m = GotyeMessage.Create(user, talkTarget, GotyeMessageType.GotyeMessageTypeAudio);
             m.Media = new GotyeMedia();
-            m.Media.Duration = (int)(Mathf.Min(Time.time - talkStart, talkLimit) * 1000);
+            m.Media.Duration = (int)Math.Round(Mathf.Min(Time.time - talkStart, talkLimit) * 1000);
             GotyeStatusCode code = m.Media.Duration > 0 ? GotyeStatusCode.CodeOK : GotyeStatusCode.CodeVoiceTooShort;
             bool realtime = talkRealtime;
             talkTarget = null;
