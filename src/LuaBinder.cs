@@ -1,0 +1,33 @@
+using LuaInterface;
+
+/// <summary>
+/// Registers the project's wraps with Lua, each in the module of its namespace. A wrap joins with
+/// one Register line inside its module's block.
+/// </summary>
+public static class LuaBinder
+{
+	public static void Bind(LuaState L)
+	{
+		L.BeginModule(null);
+		MyDateTimeWrap.Register(L);
+		L.BeginModule("LuaFramework");
+		L.EndModule();
+		L.BeginModule("gotye");
+		L.EndModule();
+		L.BeginModule("UnityEngine");
+		UnityEngine_QueueModeWrap.Register(L);
+		L.EndModule();
+		L.BeginModule("RenderHeads");
+		L.BeginModule("Media");
+		L.BeginModule("AVProVideo");
+		L.BeginModule("MediaPlayer");
+		RenderHeads_Media_AVProVideo_MediaPlayer_FileLocationWrap.Register(L);
+		L.EndModule();
+		L.EndModule();
+		L.EndModule();
+		L.EndModule();
+		L.BeginModule("UIButtonColor");
+		L.EndModule();
+		L.EndModule();
+	}
+}
