@@ -21,7 +21,6 @@ namespace LuaInterface
                 if (instance == null) instance = new LuaFileUtils();
                 return instance;
             }
-            protected set { instance = value; }
         }
 
         public LuaFileUtils() { instance = this; }

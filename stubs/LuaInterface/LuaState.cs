@@ -162,7 +162,7 @@ return T";
             return null;
         }
 
-        public int LuaGC(LuaGCOptions what, int data = 0) { return LuaDLL.lua_gc(L, (int)what, data); }
+        public void LuaGC(LuaGCOptions what) { LuaDLL.lua_gc(L, (int)what, 0); }
 
         public void Dispose()
         {
@@ -192,7 +192,7 @@ return T";
         public void EndModule() { LuaDLL.lua_settop(L, -2); }
 
         /// <summary>Puts the class table in the current module under name (the type's name by default) and makes it current.</summary>
-        public int BeginClass(Type t, Type baseType, string name = null)
+        public void BeginClass(Type t, Type baseType, string name = null)
         {
             name = name ?? t.Name;
             int r = MetaRef(t, name, LuaDLL.lua_gettop(L));
@@ -206,12 +206,11 @@ return T";
                 LuaDLL.lua_rawgeti(L, LuaDLL.LUA_REGISTRYINDEX, MetaRef(baseType, baseType.Name, 0));
                 LuaDLL.lua_rawset(L, -3);
             }
-            return r;
         }
 
         public void EndClass() { LuaDLL.lua_settop(L, -2); }
 
-        public int BeginEnum(Type t) { return BeginClass(t, null); }
+        public void BeginEnum(Type t) { BeginClass(t, null); }
 
         public void EndEnum() { LuaDLL.lua_settop(L, -2); }
 
