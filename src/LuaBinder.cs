@@ -13,6 +13,12 @@ public static class LuaBinder
 		L.BeginModule("LuaFramework");
 		L.EndModule();
 		L.BeginModule("gotye");
+		gotye_GotyeChatTargetWrap.Register(L);
+		gotye_GotyeGroupWrap.Register(L);
+		gotye_GotyeMessageWrap.Register(L);
+		gotye_GotyeRoomWrap.Register(L);
+		gotye_GotyeStatusCodeWrap.Register(L);
+		gotye_GotyeUserWrap.Register(L);
 		L.EndModule();
 		L.BeginModule("UnityEngine");
 		UnityEngine_QueueModeWrap.Register(L);
