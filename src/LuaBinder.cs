@@ -10,6 +10,8 @@ public static class LuaBinder
 	{
 		L.BeginModule(null);
 		MyDateTimeWrap.Register(L);
+		SDKInterfaceAndroidWrap.Register(L);
+		SDKUserDataWrap.Register(L);
 		L.BeginModule("LuaFramework");
 		L.EndModule();
 		L.BeginModule("gotye");

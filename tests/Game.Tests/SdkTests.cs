@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using LuaInterface;
+using UnityEngine;
+using Xunit;
+
+public class SdkTests : IDisposable
+{
+	readonly LuaState lua;
+
+	public SdkTests()
+	{
+		new LuaFileUtils();
+		lua = new LuaState();
+		LuaBinder.Bind(lua);
+		AndroidJavaObject.Calls.Clear();
+		SDKUserData.Reset();
+	}
+
+	public void Dispose()
+	{
+		lua.Dispose();
+		SDKUserData.Reset();
+	}
+
+	object[] Run(string code) { return lua.DoString(code); }
+
+	static string[] Recorded()
+	{
+		return AndroidJavaObject.Calls.Select(c => c.Key.Replace("com.unity3d.player.UnityPlayer.currentActivity.", "") + "(" +
+			string.Join(",", c.Value.Select(a => a is byte[] ? System.Text.Encoding.ASCII.GetString((byte[])a) : a)) + ")").ToArray();
+	}
+
+	[Fact]
+	public void LuaReadsTheProfileAndResetClearsIt()
+	{
+		SDKUserData.openid = "o1";
+		SDKUserData.nickname = "Ann";
+		SDKUserData.sex = 2;
+		SDKUserData.headimgurl = "http://127.0.0.1/h/132";
+		SDKUserData.UserInfo = "raw";
+		object[] r = Run(@"local u = SDKUserData
+			local before = { u.openid, u.nickname, u.sex, u.headimgurl, u.UserInfo, u.headimgsize }
+			u.Reset()
+			return before[1], before[2], before[3], before[4], before[5], before[6], u.openid, u.nickname, u.sex, u.headimgurl, u.UserInfo");
+		Assert.Equal(new object[] { "o1", "Ann", 2.0, "http://127.0.0.1/h/132", "raw", 132.0, "", "", 0.0, "", "" }, r);
+		Assert.Equal("", SDKUserData.openid);
+	}
+
+	[Fact]
+	public void EveryBridgeCallReachesTheDeviceWithItsArguments()
+	{
+		U8ExtraGameData data = new U8ExtraGameData { dataType = 3, roleID = "r7", roleName = "Ann", roleLevel = "5", serverID = 2, serverName = "S2", moneyNum = 40 };
+		U8PayParams pay = new U8PayParams { productId = "p1", productName = "Gems", productDesc = "60 gems", price = 6, buyNum = 1,
+			roleId = "r7", roleName = "Ann", serverId = "2", orderID = "o9", extension = "x" };
+		LuaFunction f = (LuaFunction)Run(@"return function(data, pay)
+			local sdk = SDKInterfaceAndroid.New()
+			sdk:Init() sdk:Login() sdk:LoginCustom('c1') sdk:SwitchLogin()
+			local r = { sdk:Logout(), sdk:ShowAccountCenter(), sdk:SDKExit(), sdk:IsSupportExit(), sdk:IsSupportAccountCenter(), sdk:IsSupportLogout() }
+			sdk:SubmitGameData(data) sdk:Pay(pay)
+			sdk:shareImageToWX('img', 1.9) sdk:shareImageToWX('th', 'img', 0)
+			sdk:InvitationByWX('th', 'http://127.0.0.1/r', 'T', 'D', 1) sdk:shareImageToWXByPath('/tmp/a.png', 1)
+			for i = 1, 6 do if r[i] ~= false then return i end end
+			return type(sdk)
+		end")[0];
+		Assert.Equal(new object[] { "userdata" }, f.Call(data, pay));
+		Assert.Equal(new string[] { "Init()", "Login()", "LoginCustom(c1)", "SwitchLogin()", "Logout()", "ShowAccountCenter()", "SDKExit()",
+			"IsSupportExit()", "IsSupportAccountCenter()", "IsSupportLogout()", "SubmitGameData(3,r7,Ann,5,2,S2,40)",
+			"Pay(p1,Gems,60 gems,6,1,r7,Ann,2,o9,x)", "shareImageToWX(img,1)", "shareImageToWX(th,img,0)",
+			"InvitationByWX(th,http://127.0.0.1/r,T,D,1)", "shareImageToWXByPath(/tmp/a.png,1)" }, Recorded());
+	}
+
+	[Fact]
+	public void WrongBridgeCallsAreLuaErrors()
+	{
+		object[] r = Run(@"local function fails(f, ...) local ok, e = pcall(f, ...) assert(not ok) return e end
+			local sdk = SDKInterfaceAndroid.New()
+			return fails(sdk.shareImageToWX, sdk, 5, 1), fails(sdk.shareImageToWX, sdk, 'a', 'b'), fails(SDKInterfaceAndroid.New, 1),
+				fails(sdk.InvitationByWX, sdk, 'th', 'u', 't', 'd', 'x'), fails(SDKUserData.Reset, SDKUserData)");
+		Assert.Contains("invalid arguments to method: SDKInterfaceAndroid.shareImageToWX", (string)r[0]);
+		Assert.Contains("invalid arguments to method: SDKInterfaceAndroid.shareImageToWX", (string)r[1]);
+		Assert.Contains("invalid arguments to ctor method: SDKInterfaceAndroid.New", (string)r[2]);
+		Assert.Contains("bad argument #6 (number expected, got string)", (string)r[3]);
+		Assert.Contains("no overload for method takes '1' arguments", (string)r[4]);
+		Assert.Empty(AndroidJavaObject.Calls);
+	}
+}
