@@ -11,6 +11,7 @@ public static class LuaBinder
 		L.BeginModule(null);
 		MyDateTimeWrap.Register(L);
 		L.BeginModule("LuaFramework");
+		LuaFramework_AppConstWrap.Register(L);
 		L.EndModule();
 		L.BeginModule("gotye");
 		L.EndModule();

@@ -106,7 +106,7 @@ namespace UnityEngine
 
         public static void SendFocus(bool focused) { Broadcast("OnApplicationFocus", focused); }
 
-        /// <summary>Destroys every object and sets the clock back to zero.</summary>
+        /// <summary>Destroys every object and sets the clock (and the frame rate) back.</summary>
         public static void Reset()
         {
             foreach (GameObject go in objects.ToArray())
@@ -121,6 +121,7 @@ namespace UnityEngine
             Time.time = 0;
             Time.frameCount = 0;
             Time.deltaTime = 0;
+            Application.targetFrameRate = -1;
         }
 
         static void Each(string message)

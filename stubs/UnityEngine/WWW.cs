@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine.WWW and Texture2D: http(s) and file downloads run in the background;
+// Stand-in for UnityEngine.WWW and Texture2D: http(s) and file downloads run in the background
+// (progress follows the bytes received);
 // a texture is decoded with StbImageSharp.
 using System;
 using System.IO;
@@ -11,6 +12,7 @@ namespace UnityEngine
     {
         static readonly HttpClient client = new HttpClient();
         volatile bool done;
+        volatile float loaded;
         byte[] data;
         string failure;
         Texture2D decoded;
@@ -29,10 +31,10 @@ namespace UnityEngine
             {
                 if (url.StartsWith("http://") || url.StartsWith("https://"))
                 {
-                    using (HttpResponseMessage response = client.GetAsync(url).Result)
+                    using (HttpResponseMessage response = client.GetAsync(url, HttpCompletionOption.ResponseHeadersRead).Result)
                     {
                         if (response.IsSuccessStatusCode)
-                            data = response.Content.ReadAsByteArrayAsync().Result;
+                            data = ReadBody(response);
                         else
                             failure = (int)response.StatusCode + " " + response.ReasonPhrase;
                     }
@@ -50,9 +52,24 @@ namespace UnityEngine
             done = true;
         }
 
+        byte[] ReadBody(HttpResponseMessage response)
+        {
+            long total = response.Content.Headers.ContentLength.GetValueOrDefault();
+            MemoryStream body = new MemoryStream();
+            Stream s = response.Content.ReadAsStream();
+            byte[] chunk = new byte[8192];
+            int n;
+            while ((n = s.Read(chunk, 0, chunk.Length)) > 0)
+            {
+                body.Write(chunk, 0, n);
+                if (total > 0) loaded = (float)body.Length / total;
+            }
+            return body.ToArray();
+        }
+
         public bool isDone { get { return done; } }
 
-        public float progress { get { return done ? 1f : 0f; } }
+        public float progress { get { return done ? 1f : loaded; } }
 
         public string error { get { return done ? failure : null; } }
 

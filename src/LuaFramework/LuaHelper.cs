@@ -1,0 +1,7 @@
+namespace LuaFramework {
+    public static class LuaHelper {
+        public static NetworkGameManager GetNetGameManager() {
+            return Facade.Instance.GetManager<NetworkGameManager>();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace LuaFramework {
+    public class ResourceManager : Manager {
+        public void initialize(Action func) {
+            func();
+        }
+    }
+}

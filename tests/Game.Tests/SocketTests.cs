@@ -1,0 +1,94 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using LuaFramework;
+using UnityEngine;
+using Xunit;
+
+public class SocketTests
+{
+	static TcpListener server;
+
+	static NetworkGameManager StartWithServer(bool listening)
+	{
+		AppConst.SocketGamePort = GameTestHost.FreePort();
+		server = new TcpListener(IPAddress.Loopback, AppConst.SocketGamePort);
+		if (listening) server.Start();
+		GameTestHost.StartGame();
+		return LuaHelper.GetNetGameManager();
+	}
+
+	static byte[] Read(NetworkStream s, int count)
+	{
+		byte[] b = new byte[count];
+		for (int got = 0; got < count; ) got += s.Read(b, got, count - got);
+		return b;
+	}
+
+	[Fact]
+	public void MessagesGoOutFramedAndServerFramesReachLua()
+	{
+		using (WebFolder web = GameTestHost.Setup())
+		{
+			NetworkGameManager net = StartWithServer(true);
+			net.SendConnect();
+			Assert.True(GameTestHost.RunUntil(net.IsConnected));
+			using (TcpClient peer = server.AcceptTcpClient())
+			{
+				ByteBuffer buffer = new ByteBuffer();
+				buffer.WriteShort(2002);
+				buffer.WriteShort(127);
+				buffer.WriteLong(0x0102030405);
+				net.SendMessage(buffer);
+				NetworkStream s = peer.GetStream();
+				Assert.Equal(new byte[] { 12, 0, 0xD2, 0x07, 127, 0, 5, 4, 3, 2, 1, 0, 0, 0 }, Read(s, 14));
+
+				s.Write(new byte[] { 4, 0, 0xB9, 0x0B, 1 }, 0, 5);
+				s.Flush();
+				System.Threading.Thread.Sleep(50);
+				s.Write(new byte[] { 2, 2, 0, 0x0A, 0x00 }, 0, 5);
+				Assert.True(GameTestHost.RunUntil(delegate { return GameTestHost.Called("NetworkGame.OnSocket 10"); }));
+				Assert.Equal(new string[] { "NetworkGame.OnSocket 201", "NetworkGame.OnSocket 3001", "NetworkGame.OnSocket 10" },
+					Array.FindAll(GameTestHost.Calls(), c => c.StartsWith("NetworkGame.OnSocket")));
+			}
+			server.Stop();
+		}
+	}
+
+	[Fact]
+	public void RefusedConnectionGivesAnExceptionEvent()
+	{
+		using (WebFolder web = GameTestHost.Setup())
+		{
+			NetworkGameManager net = StartWithServer(false);
+			net.SendConnect();
+			Assert.True(GameTestHost.RunUntil(delegate { return GameTestHost.Called("NetworkGame.OnSocket 202"); }));
+			Assert.False(net.IsConnected());
+		}
+	}
+
+	[Fact]
+	public void DeleteConectClosesDropsQueuedEventsAndCanConnectAgain()
+	{
+		using (WebFolder web = GameTestHost.Setup())
+		{
+			NetworkGameManager net = StartWithServer(true);
+			net.SendConnect();
+			Assert.True(GameTestHost.RunUntil(net.IsConnected));
+			using (TcpClient peer = server.AcceptTcpClient())
+			{
+				NetworkGameManager.AddEvent(999, new ByteBuffer());
+				net.DeleteConect();
+				Assert.False(net.IsConnected());
+				Assert.Equal(0, peer.GetStream().Read(new byte[1], 0, 1));
+				Frames.Step();
+				Assert.True(GameTestHost.Called("NetworkGame.OnSocket 204"));
+				Assert.False(GameTestHost.Called("NetworkGame.OnSocket 999"));
+			}
+			net.SendConnect();
+			Assert.True(GameTestHost.RunUntil(net.IsConnected));
+			server.AcceptTcpClient().Close();
+			server.Stop();
+		}
+	}
+}
