@@ -31,7 +31,7 @@ namespace UnityEngine
             {
                 if (url.StartsWith("http://") || url.StartsWith("https://"))
                 {
-                    using (HttpResponseMessage response = client.GetAsync(url, HttpCompletionOption.ResponseHeadersRead).Result)
+                    using (HttpResponseMessage response = client.Send(new HttpRequestMessage(HttpMethod.Get, url), HttpCompletionOption.ResponseHeadersRead))
                     {
                         if (response.IsSuccessStatusCode)
                             data = ReadBody(response);

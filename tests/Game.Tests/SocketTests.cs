@@ -35,6 +35,7 @@ public class SocketTests
 			Assert.True(GameTestHost.RunUntil(net.IsConnected));
 			using (TcpClient peer = server.AcceptTcpClient())
 			{
+				peer.ReceiveTimeout = 5000;
 				ByteBuffer buffer = new ByteBuffer();
 				buffer.WriteShort(2002);
 				buffer.WriteShort(127);
@@ -77,6 +78,7 @@ public class SocketTests
 			Assert.True(GameTestHost.RunUntil(net.IsConnected));
 			using (TcpClient peer = server.AcceptTcpClient())
 			{
+				peer.ReceiveTimeout = 5000;
 				NetworkGameManager.AddEvent(999, new ByteBuffer());
 				net.DeleteConect();
 				Assert.False(net.IsConnected());
