@@ -1,0 +1,231 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+public class NguiTests : IDisposable
+{
+	readonly List<string> logs = new List<string>();
+
+	public NguiTests()
+	{
+		Frames.Reset();
+		Application.logMessageReceived += OnLog;
+	}
+
+	public void Dispose() { Application.logMessageReceived -= OnLog; }
+
+	void OnLog(string text, string stack, LogType type) { lock (logs) logs.Add(type + ": " + text); }
+
+	static InvBaseItem Item(int id16, InvBaseItem.Slot slot, int min, int max, GameObject attachment)
+	{
+		InvBaseItem item = new InvBaseItem();
+		item.id16 = id16;
+		item.slot = slot;
+		item.minItemLevel = min;
+		item.maxItemLevel = max;
+		item.attachment = attachment;
+		return item;
+	}
+
+	static InvDatabase Database(int id, params InvBaseItem[] items)
+	{
+		InvDatabase db = new GameObject("db").AddComponent<InvDatabase>();
+		db.databaseID = id;
+		db.items.AddRange(items);
+		return db;
+	}
+
+	static T Child<T>(GameObject parent, string name) where T : Component
+	{
+		GameObject go = new GameObject(name);
+		go.transform.parent = parent.transform;
+		return go.AddComponent<T>();
+	}
+
+	[Fact]
+	public void EquipItems_EquipsKnownIds_WithQualityAndLevelInRange_WarnsUnknown_AndRemovesItself()
+	{
+		InvBaseItem sword = Item(2, InvBaseItem.Slot.Weapon, 4, 5, new GameObject("sword"));
+		Database(0, Item(2, InvBaseItem.Slot.Weapon, 1, 1, null));
+		Database(1, sword);
+		List<GameObject> players = new List<GameObject>();
+		for (int i = 0; i < 200; i++)
+		{
+			GameObject p = new GameObject("player");
+			p.AddComponent<EquipItems>().itemIDs = new int[] { (1 << 16) | 2, 99 };
+			players.Add(p);
+		}
+		InvAttachmentPoint hand = Child<InvAttachmentPoint>(players[0], "hand");
+		hand.slot = InvBaseItem.Slot.Weapon;
+		Frames.Step();
+
+		List<InvGameItem> equipped = players.Select(p => p.GetComponent<InvEquipment>().GetItem(InvBaseItem.Slot.Weapon)).ToList();
+		Assert.All(equipped, g => Assert.Same(sword, g.baseItem));
+		Assert.Equal(new[] { 0, 11 }, new[] { equipped.Min(g => (int)g.quality), equipped.Max(g => (int)g.quality) });
+		Assert.Equal(new[] { 4, 5 }, equipped.Select(g => g.itemLevel).Distinct().OrderBy(l => l));
+		Assert.Equal(200, logs.Count(l => l == "Warning: Can't resolve the item ID of 99"));
+		Assert.All(players, p => Assert.Null(p.GetComponent<EquipItems>()));
+		Assert.Equal("sword(Clone)", hand.transform.GetChild(0).name);
+	}
+
+	[Fact]
+	public void EquipRandomItem_Click_EquipsFromFirstDatabase_AndDoesNothingWithoutEquipmentOrItems()
+	{
+		InvDatabase db = Database(0);
+		InvEquipment equipment = new GameObject("player").AddComponent<InvEquipment>();
+		EquipRandomItem button = new GameObject("button").AddComponent<EquipRandomItem>();
+		button.equipment = equipment;
+		button.SendMessage("OnClick");
+		Assert.Null(equipment.GetItem(InvBaseItem.Slot.Shield));
+
+		InvBaseItem shield = Item(0, InvBaseItem.Slot.Shield, 3, 3, null);
+		db.items.Add(shield);
+		button.SendMessage("OnClick");
+		Assert.Same(shield, equipment.GetItem(InvBaseItem.Slot.Shield).baseItem);
+		Assert.Equal(3, equipment.GetItem(InvBaseItem.Slot.Shield).itemLevel);
+
+		button.equipment = null;
+		button.SendMessage("OnClick");
+		Assert.Empty(logs);
+	}
+
+	[Fact]
+	public void InvAttachmentPoint_Attach_CopiesPrefabOntoPoint_KeepsSamePrefab_RemovesOnNull()
+	{
+		GameObject body = new GameObject("body");
+		body.transform.position = new Vector3(1, 2, 3);
+		body.transform.localScale = new Vector3(2, 2, 2);
+		body.transform.rotation = Quaternion.Euler(0, 90, 0);
+		InvAttachmentPoint point = Child<InvAttachmentPoint>(body, "point");
+		point.transform.localPosition = new Vector3(0, 1, 0);
+		GameObject prefab = new GameObject("helm");
+		prefab.transform.position = new Vector3(5, 5, 5);
+		prefab.transform.localScale = new Vector3(3, 3, 3);
+		Child<InvAttachmentPoint>(prefab, "plume");
+
+		GameObject child = point.Attach(prefab);
+		Assert.Same(point.transform, child.transform.parent);
+		Assert.Equal(Vector3.zero, child.transform.localPosition);
+		Assert.Equal(Vector3.one, child.transform.localScale);
+		Assert.Equal(Quaternion.identity, child.transform.localRotation);
+		Assert.Equal("plume", child.transform.GetChild(0).name);
+		Assert.Same(child, point.Attach(prefab));
+
+		point.Attach(null);
+		Frames.Step();
+		Assert.True(child == null);
+		Assert.Equal(0, point.transform.childCount);
+	}
+
+	[Fact]
+	public void ItemSlots_ShowTheirItem_AndSwapWithTheCarriedItem_NoOwnerShowsNothingAndHandsBack()
+	{
+		InvGameItem axe = new InvGameItem(1, Item(1, InvBaseItem.Slot.Weapon, 1, 1, null));
+		UIItemStorage storage = new GameObject("bag").AddComponent<UIItemStorage>();
+		storage.Replace(0, axe);
+		InvEquipment equipment = new GameObject("player").AddComponent<InvEquipment>();
+		GameObject ui = new GameObject("ui");
+		UIStorageSlot s0 = Child<UIStorageSlot>(ui, "s0"), s1 = Child<UIStorageSlot>(ui, "s1"), noStorage = Child<UIStorageSlot>(ui, "none");
+		s0.storage = s1.storage = storage;
+		s1.slot = 1;
+		UIEquipmentSlot weapon = Child<UIEquipmentSlot>(ui, "weapon"), noEquipment = Child<UIEquipmentSlot>(ui, "none2");
+		weapon.equipment = equipment;
+		weapon.slot = noEquipment.slot = InvBaseItem.Slot.Weapon;
+		Frames.Step();
+		Assert.Same(axe, s0.shownItem);
+		Assert.Null(weapon.shownItem);
+
+		s0.SendMessage("OnClick");
+		weapon.SendMessage("OnClick");
+		Frames.Step();
+		Assert.Null(storage.GetItem(0));
+		Assert.Null(s0.shownItem);
+		Assert.Same(axe, equipment.GetItem(InvBaseItem.Slot.Weapon));
+		Assert.Same(axe, weapon.shownItem);
+		Assert.Null(noStorage.shownItem);
+		Assert.Null(noEquipment.shownItem);
+
+		weapon.SendMessage("OnClick");
+		noStorage.SendMessage("OnClick");
+		noEquipment.SendMessage("OnClick");
+		s1.SendMessage("OnClick");
+		Assert.Null(equipment.GetItem(InvBaseItem.Slot.Weapon));
+		Assert.Same(axe, storage.GetItem(1));
+	}
+
+	[Fact]
+	public void MyNet2DSprite_StartLoad_GivesSpriteOfImageSize_NewerLoadWins_FailureLogged()
+	{
+		byte[] png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAMAAAACCAIAAAASFvFNAAAAEElEQVR42mP4z8AAQQxwFgBB0gX7b/EWxwAAAABJRU5ErkJggg==");
+		ManualResetEventSlim release = new ManualResetEventSlim(), slowSent = new ManualResetEventSlim();
+		System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+		probe.Start();
+		string root = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+		probe.Stop();
+		HttpListener listener = new HttpListener();
+		listener.Prefixes.Add(root);
+		listener.Start();
+		new Thread(() =>
+		{
+			while (listener.IsListening)
+			{
+				HttpListenerContext c;
+				try { c = listener.GetContext(); } catch (Exception) { return; }
+				new Thread(() =>
+				{
+					string path = c.Request.Url.AbsolutePath;
+					if (path == "/slow.png") release.Wait();
+					c.Response.StatusCode = path == "/missing.png" ? 404 : 200;
+					if (path != "/missing.png") c.Response.OutputStream.Write(png, 0, png.Length);
+					c.Response.Close();
+					if (path == "/slow.png") slowSent.Set();
+				}).Start();
+			}
+		}).Start();
+		try
+		{
+			GameObject go = new GameObject("avatar");
+			UI2DSprite sp = go.AddComponent<UI2DSprite>();
+			MyNet2DSprite net = go.AddComponent<MyNet2DSprite>();
+			net.StartLoad(root + "slow.png");
+			net.StartLoad(root + "fast.png");
+			StepUntil(() => sp.nextSprite != null);
+			Sprite sprite = sp.nextSprite;
+			Assert.Equal(new Rect(0, 0, 3, 2), sprite.rect);
+			Assert.Equal(new Vector2(1.5f, 1f), sprite.pivot);
+			Assert.Equal(3, sprite.texture.width);
+
+			release.Set();
+			Assert.True(slowSent.Wait(5000));
+			Thread.Sleep(200);
+			Frames.Step(5);
+			Assert.Same(sprite, sp.nextSprite);
+			Assert.Empty(logs);
+
+			net.StartLoad(root + "missing.png");
+			StepUntil(() => logs.Count > 0);
+			Assert.Equal(new[] { "Error: 404 Not Found" }, logs);
+			Assert.Same(sprite, sp.nextSprite);
+		}
+		finally
+		{
+			release.Set();
+			listener.Close();
+		}
+	}
+
+	static void StepUntil(Func<bool> done)
+	{
+		DateTime end = DateTime.Now.AddSeconds(10);
+		while (!done() && DateTime.Now < end)
+		{
+			Frames.Step();
+			Thread.Sleep(5);
+		}
+		Assert.True(done());
+	}
+}
