@@ -9,7 +9,12 @@ public static class LuaBinder
 	public static void Bind(LuaState L)
 	{
 		L.BeginModule(null);
+		LanguageSelectionWrap.Register(L);
 		MyDateTimeWrap.Register(L);
+		UIButtonColorWrap.Register(L);
+		UIButtonKeysWrap.Register(L);
+		UIKeyBindingWrap.Register(L);
+		UIKeyNavigationWrap.Register(L);
 		L.BeginModule("LuaFramework");
 		L.EndModule();
 		L.BeginModule("gotye");
@@ -27,6 +32,7 @@ public static class LuaBinder
 		L.EndModule();
 		L.EndModule();
 		L.BeginModule("UIButtonColor");
+		UIButtonColor_StateWrap.Register(L);
 		L.EndModule();
 		L.EndModule();
 	}

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Threading;
+using LuaInterface;
 using UnityEngine;
 using Xunit;
 
@@ -215,6 +216,101 @@ public class NguiTests : IDisposable
 		{
 			release.Set();
 			listener.Close();
+		}
+	}
+
+	const string Script = @"
+		local S = UIButtonColor.State
+		function Colour(b)
+			b.a = 2.9
+			b:aa()
+			b.hover = {r = 1, g = 0, b = 0, a = 1}
+			b.pressed = {r = 0, g = 1, b = 0, a = 1}
+			b.disabledColor = b.hover
+			b.duration = 0.5
+			b:SetState(S.Hover, true)
+			return b.a, b.duration, b.disabledColor.r, b.state == S.Hover, S.Normal, S.Disabled, S.IntToEnum(2)
+		end
+		function Press(b) b.state = S.Pressed end
+		function Reset(b)
+			b.isEnabled = false
+			b.defaultColor = {r = 0, g = 0, b = 0, a = 1}
+			b.state = S.Normal
+			b:UpdateColor(true)
+			return b.isEnabled, b.defaultColor.g
+		end
+		function Keys(k, k2, kb, kb2, lang)
+			k.selectOnUp = k2
+			k.selectOnClick = k2
+			k.selectOnDown = k2
+			k.onRight = k.onUp
+			k:Upgrade()
+			k.onLeft = k.onClick
+			k.constraint = k2.constraint
+			k.startsSelected = true
+			kb.keyCode, kb.modifier, kb.action = kb2.keyCode, kb2.modifier, kb2.action
+			lang:Refresh()
+			return k.selectOnUp, k.selectOnDown, k.onLeft, k.startsSelected, UIKeyNavigation.list, kb.keyCode
+		end";
+
+	[Fact]
+	public void FromLua_ButtonColourKeysNavigationBindingAndLanguage()
+	{
+		using (LuaState lua = new LuaState())
+		{
+			LuaBinder.Bind(lua);
+			lua.DoString(Script);
+			UIWidget target = new GameObject("target").AddComponent<UIWidget>();
+			UIButtonColor b = new GameObject("button").AddComponent<UIButtonColor>();
+			b.tweenTarget = target.gameObject;
+			Assert.Equal(new object[] { 2.0, 0.5, 1.0, true, UIButtonColor.State.Normal, UIButtonColor.State.Disabled, UIButtonColor.State.Pressed },
+				lua.GetFunction("Colour").Call(b));
+			Assert.Equal(Color.red, target.color);
+
+			lua.GetFunction("Press").Call(b);
+			Frames.Step(15);
+			Assert.InRange(target.color.g, 0.4f, 0.6f);
+			Assert.InRange(target.color.r, 0.4f, 0.6f);
+			Frames.RunFor(0.3f);
+			Assert.Equal(new Color(0, 1, 0, 1), target.color);
+
+			Assert.Equal(new object[] { false, 0.0 }, lua.GetFunction("Reset").Call(b));
+			Frames.Step();
+			Assert.Equal(Color.black, target.color);
+
+			UIButtonKeys k = new GameObject("k").AddComponent<UIButtonKeys>(), k2 = new GameObject("k2").AddComponent<UIButtonKeys>();
+			k.onUp = k.gameObject;
+			k2.constraint = UIKeyNavigation.Constraint.Vertical;
+			UIKeyBinding kb = k.gameObject.AddComponent<UIKeyBinding>(), kb2 = k2.gameObject.AddComponent<UIKeyBinding>();
+			kb2.keyCode = KeyCode.Escape;
+			kb2.modifier = UIKeyBinding.Modifier.Shift;
+			kb2.action = UIKeyBinding.Action.Select;
+			object[] r = lua.GetFunction("Keys").Call(k, k2, kb, kb2, k.gameObject.AddComponent<LanguageSelection>());
+			Assert.Equal(new object[] { k2, null, k2.gameObject, true, UIKeyNavigation.list, KeyCode.Escape }, r);
+			Assert.Equal(new object[] { k.gameObject, k2.gameObject, k2.gameObject, k.gameObject }, new object[] { k.onUp, k.onClick, k.onDown, k.onRight });
+			Assert.Equal(UIKeyNavigation.Constraint.Vertical, k.constraint);
+			Assert.Equal(new object[] { UIKeyBinding.Modifier.Shift, UIKeyBinding.Action.Select }, new object[] { kb.modifier, kb.action });
+			Assert.Equal(new[] { k, k2 }, UIKeyNavigation.list.buffer.Take(UIKeyNavigation.list.size));
+		}
+	}
+
+	[Fact]
+	public void FromLua_WrongValuesAreLuaErrors_AndLeaveTheButtonAsItWas()
+	{
+		using (LuaState lua = new LuaState())
+		{
+			LuaBinder.Bind(lua);
+			lua.DoString(@"function Wrong(b)
+				local S = UIButtonColor.State
+				local function fails(f) return not pcall(f) end
+				return fails(function() b:SetState(1, true) end), fails(function() b.isEnabled = 1 end),
+					fails(function() b.duration = 'x' end), fails(function() S.Normal = S.Hover end), S.Normal
+			end");
+			UIButtonColor b = new GameObject("button").AddComponent<UIButtonColor>();
+			Assert.Equal(new object[] { true, true, true, true, UIButtonColor.State.Normal }, lua.GetFunction("Wrong").Call(b));
+			Assert.Equal(UIButtonColor.State.Normal, b.state);
+			Assert.True(b.isEnabled);
+			Assert.Equal(0.2f, b.duration);
 		}
 	}
 
