@@ -11,6 +11,7 @@ public static class LuaBinder
 		L.BeginModule(null);
 		LanguageSelectionWrap.Register(L);
 		MyDateTimeWrap.Register(L);
+		SDKCallbackWrap.Register(L);
 		SDKInterfaceAndroidWrap.Register(L);
 		SDKUserDataWrap.Register(L);
 		UIButtonColorWrap.Register(L);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using LuaFramework;
 using LuaInterface;
 using UnityEngine;
 using Xunit;
@@ -30,6 +31,69 @@ public class SdkTests : IDisposable
 	{
 		return AndroidJavaObject.Calls.Select(c => c.Key.Replace("com.unity3d.player.UnityPlayer.currentActivity.", "") + "(" +
 			string.Join(",", c.Value.Select(a => a is byte[] ? System.Text.Encoding.ASCII.GetString((byte[])a) : a)) + ")").ToArray();
+	}
+
+	[Fact]
+	public void InitCallbackKeepsOneCallbackObject()
+	{
+		Frames.Reset();
+		SDKCallback cb = SDKCallback.InitCallback();
+		Assert.Same(cb, SDKCallback.InitCallback());
+		Assert.Same(cb.gameObject, GameObject.Find("(u8sdk_callback)"));
+		Assert.Same(cb, Run("return SDKCallback.InitCallback()")[0]);
+
+		Frames.Reset();
+		SDKCallback placed = new GameObject("(u8sdk_callback)").AddComponent<SDKCallback>();
+		Assert.Same(placed, SDKCallback.InitCallback());
+		Assert.Same(placed, SDKCallback.InitCallback());
+	}
+
+	[Fact]
+	public void LoginResultsFillTheProfileAndTellLua()
+	{
+		Frames.Reset();
+		List<string> logged = new List<string>();
+		Application.LogCallback log = (text, stack, type) => logged.Add(type + " " + text);
+		Application.logMessageReceived += log;
+		try
+		{
+			LuaManager mgr = new GameObject("Lua").AddComponent<LuaManager>();
+			mgr.lua.DoString("Game = { calls = {} } function Game.OnSDKHandle(a, b) table.insert(Game.calls, a .. '/' .. b) end");
+			LuaFunction calls = (LuaFunction)mgr.lua.DoString("return function() return table.concat(Game.calls, ' ') end")[0];
+			GameObject go = SDKCallback.InitCallback().gameObject;
+
+			string line = "o1,Ann,2,GD,SZ,CN,http://127.0.0.1/h/0,[],u1";
+			go.SendMessage("Weixincallback_LoginSuccess", line);
+			Assert.Equal(new object[] { "o1", "Ann", 2, "GD", "SZ", "CN", "http://127.0.0.1/h/132", "[]", "u1", line }, Profile());
+			Assert.Equal(new object[] { "SDK_Login/SDK_Login" }, calls.Call());
+
+			go.SendMessage("Weixincallback_LoginSuccess", "o2,Bo,1");
+			Assert.Equal("o1", SDKUserData.openid);
+			Assert.Contains("Error Weixincallback_LoginSuccess back value error==3", logged);
+
+			SDKUserData.Reset();
+			go.SendMessage("onWXUserInfoResult", "not json");
+			Assert.Equal(new object[] { "SDK_Login/SDK_Login" }, calls.Call());
+			string json = "{\"openid\":\"o3\",\"nickname\":\"Cy\",\"sex\":1,\"province\":\"GD\",\"city\":\"SZ\",\"country\":\"CN\"," +
+				"\"headimgurl\":\"http://127.0.0.1/h/0\",\"unionid\":\"u3\"}";
+			go.SendMessage("onWXUserInfoResult", json);
+			Assert.Equal(new object[] { "o3", "Cy", 1, "GD", "SZ", "CN", "http://127.0.0.1/h/132", "", "u3", json }, Profile());
+			Assert.Equal(new object[] { "SDK_Login/SDK_Login SDK_Login/SDK_Login" }, calls.Call());
+
+			logged.Clear();
+			Run("local cb = SDKCallback.InitCallback() cb:OnInitResult('101', 'sdk ready') cb:OnInitResult('102', 'other')");
+			Assert.Equal(new string[] { "Error sdk ready" }, logged.ToArray());
+		}
+		finally
+		{
+			Application.logMessageReceived -= log;
+		}
+	}
+
+	static object[] Profile()
+	{
+		return new object[] { SDKUserData.openid, SDKUserData.nickname, SDKUserData.sex, SDKUserData.province, SDKUserData.city,
+			SDKUserData.country, SDKUserData.headimgurl, SDKUserData.privilege, SDKUserData.unionid, SDKUserData.UserInfo };
 	}
 
 	[Fact]
