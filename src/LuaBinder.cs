@@ -9,8 +9,23 @@ public static class LuaBinder
 	public static void Bind(LuaState L)
 	{
 		L.BeginModule(null);
+		LanguageSelectionWrap.Register(L);
 		MyDateTimeWrap.Register(L);
+		SDKCallbackWrap.Register(L);
+		SDKInterfaceAndroidWrap.Register(L);
+		SDKUserDataWrap.Register(L);
+		SydaVelChatListenerWrap.Register(L);
+		SydaVelGroupListenerWrap.Register(L);
+		SydaVelLoginListenerWrap.Register(L);
+		SydaVelManagerWrap.Register(L);
+		SydaVelPlayListenerWrap.Register(L);
+		SydaVelUserListenerWrap.Register(L);
+		UIButtonColorWrap.Register(L);
+		UIButtonKeysWrap.Register(L);
+		UIKeyBindingWrap.Register(L);
+		UIKeyNavigationWrap.Register(L);
 		L.BeginModule("LuaFramework");
+		LuaFramework_AppConstWrap.Register(L);
 		L.EndModule();
 		L.BeginModule("gotye");
 		gotye_GotyeChatTargetWrap.Register(L);
@@ -33,6 +48,7 @@ public static class LuaBinder
 		L.EndModule();
 		L.EndModule();
 		L.BeginModule("UIButtonColor");
+		UIButtonColor_StateWrap.Register(L);
 		L.EndModule();
 		L.EndModule();
 	}
