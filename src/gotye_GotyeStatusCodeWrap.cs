@@ -113,7 +113,7 @@ public class gotye_GotyeStatusCodeWrap
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_GroupCount(IntPtr L)
 	{
-		ToLua.Push(L, gotye.GotyeStatusCode.CodeOfflineLoginOK);
+		ToLua.Push(L, gotye.GotyeStatusCode.GroupCount);
 		return 1;
 	}
 
