@@ -281,7 +281,8 @@ public class VoiceChatTests : IDisposable
 			SydaVelManager.lGroupId = 12
 			SydaVelGroupListener.New():onCreateGroup(s.CodeOK, g)
 			SydaVelUserListener.New():onModifyUserInfo(s.CodeOK, u)
-			SydaVelChatListener.New():BackTalkState(true)
+			SydaVelChatListener.New():onStartTalk(s.CodeOK, g, false)
+			SydaVelLoginListener.New():onLogout(s.CodeOK)
 			SydaVelPlayListener.New():onPlayStop()
 			c:ReqGroupList()
 			SydaVelManager.Logout()
@@ -293,6 +294,7 @@ public class VoiceChatTests : IDisposable
 			GotyeStatusCode.GroupCount, (GotyeStatusCode)29 }, r);
 		Assert.Equal(7, SydaVelManager.gotyeGroup.ID);
 		Assert.True(Logged("UserListener:onModifyUserInfo=CodeOK,Nickname=Max"));
+		Assert.True(Logged("LoginListener:onLogout=CodeOK"));
 		Assert.True(Logged("Manager:OnReqGroupListClick=CodeWaitingCallback"));
 		Assert.Equal(0, SydaVelManager.api.IsOnLine());
 		Assert.Equal(new string[] { "Game.OnTalkState true", "Game.StopPlayMediaMsg" }, Calls());
