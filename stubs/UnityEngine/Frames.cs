@@ -54,7 +54,7 @@ namespace UnityEngine
                 {
                     if (i.owner.destroyed) { invokes.Remove(i); continue; }
                     if (!i.owner.gameObject.activeInHierarchy || Time.time < i.next) continue;
-                    if (i.rate > 0) i.next += i.rate; else invokes.Remove(i);
+                    i.next += i.rate;
                     MethodInfo m = FindMessage(i.owner.GetType(), i.method, 0);
                     if (m != null) Invoke(i.owner, m, null);
                 }
@@ -268,22 +268,17 @@ namespace UnityEngine
         {
             Coroutine c = new Coroutine();
             c.owner = owner;
-            c.first = routine;
             c.routines.Push(routine);
             routines.Add(c);
             Advance(c);
             return c;
         }
 
-        internal static void StopRoutine(MonoBehaviour owner, Coroutine c, IEnumerator routine)
+        internal static void StopRoutine(MonoBehaviour owner, Coroutine c)
         {
-            foreach (Coroutine r in routines.ToArray())
-            {
-                if (r.owner != owner) continue;
-                if ((c != null && r != c) || (routine != null && r.first != routine)) continue;
-                r.done = true;
-                routines.Remove(r);
-            }
+            if (c == null || c.owner != owner) return;
+            c.done = true;
+            routines.Remove(c);
         }
 
         static void Advance(Coroutine c)
@@ -349,11 +344,6 @@ namespace UnityEngine
             invokes.Add(i);
         }
 
-        internal static void CancelInvoke(MonoBehaviour owner, string method)
-        {
-            invokes.RemoveAll(i => i.owner == owner && (method == null || i.method == method));
-        }
-
         /// <summary>Copies an object with its children and components, as Instantiate does.</summary>
         internal static Object Clone(Object original, Transform parent)
         {
@@ -386,7 +376,6 @@ namespace UnityEngine
             GameObject copy = new GameObject(source.name);
             copy.active = source.active;
             copy.tag = source.tag;
-            copy.layer = source.layer;
             Transform t = copy.transform;
             t.localPosition = source.transform.localPosition;
             t.localRotation = source.transform.localRotation;

@@ -50,8 +50,6 @@ namespace UnityEngine
         /// <summary>There are no scene loads here, so every object already survives them.</summary>
         public static void DontDestroyOnLoad(Object target) { }
 
-        public static Object Instantiate(Object original) { return Frames.Clone(original, null); }
-
         public static T Instantiate<T>(T original) where T : Object { return (T)Frames.Clone(original, null); }
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
@@ -77,12 +75,6 @@ namespace UnityEngine
         public string tag { get { return owner.tag; } set { owner.tag = value; } }
 
         public T GetComponent<T>() { return owner.GetComponent<T>(); }
-
-        public Component GetComponent(Type type) { return owner.GetComponent(type); }
-
-        public Component GetComponent(string type) { return owner.GetComponent(type); }
-
-        public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
 
         public T[] GetComponentsInChildren<T>() { return owner.GetComponentsInChildren<T>(); }
 
@@ -114,31 +106,11 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        public bool useGUILayout = true;
-
         public Coroutine StartCoroutine(IEnumerator routine) { return Frames.StartRoutine(this, routine); }
 
-        public Coroutine StartCoroutine(string methodName)
-        {
-            MethodInfo m = Frames.FindMessage(GetType(), methodName, 0);
-            return m == null ? null : StartCoroutine((IEnumerator)m.Invoke(this, null));
-        }
-
-        public void StopCoroutine(Coroutine routine) { Frames.StopRoutine(this, routine, null); }
-
-        public void StopCoroutine(IEnumerator routine) { Frames.StopRoutine(this, null, routine); }
-
-        public void StopAllCoroutines() { Frames.StopRoutine(this, null, null); }
-
-        public void Invoke(string methodName, float time) { Frames.AddInvoke(this, methodName, time, -1); }
+        public void StopCoroutine(Coroutine routine) { Frames.StopRoutine(this, routine); }
 
         public void InvokeRepeating(string methodName, float time, float repeatRate) { Frames.AddInvoke(this, methodName, time, repeatRate); }
-
-        public void CancelInvoke() { Frames.CancelInvoke(this, null); }
-
-        public void CancelInvoke(string methodName) { Frames.CancelInvoke(this, methodName); }
-
-        public static void print(object message) { Debug.Log(message); }
     }
 
     public class YieldInstruction
@@ -149,7 +121,6 @@ namespace UnityEngine
     {
         internal MonoBehaviour owner;
         internal Stack<IEnumerator> routines = new Stack<IEnumerator>();
-        internal IEnumerator first;
         internal object waitFor;
         internal float waitUntil;
         internal int resumeFrame;

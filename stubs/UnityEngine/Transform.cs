@@ -22,8 +22,6 @@ namespace UnityEngine
             set { SetParent(value, true); }
         }
 
-        public void SetParent(Transform p) { SetParent(p, true); }
-
         public void SetParent(Transform p, bool worldPositionStays)
         {
             List<Behaviour> before = Frames.BehavioursUnder(gameObject, true);
@@ -44,8 +42,6 @@ namespace UnityEngine
         }
 
         static float Div(float a, float b) { return b == 0 ? 0 : a / b; }
-
-        public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
 
         public Vector3 position
         {
@@ -70,12 +66,6 @@ namespace UnityEngine
             set { rotation = Quaternion.Euler(value); }
         }
 
-        public Vector3 localEulerAngles
-        {
-            get { return localRotation.eulerAngles; }
-            set { localRotation = Quaternion.Euler(value); }
-        }
-
         public Vector3 TransformPoint(Vector3 p)
         {
             Vector3 v = localRotation * Vector3.Scale(localScale, p) + localPosition;
@@ -90,8 +80,6 @@ namespace UnityEngine
         }
 
         public void Rotate(Vector3 eulerAngles) { localRotation = localRotation * Quaternion.Euler(eulerAngles); }
-
-        public void Rotate(float xAngle, float yAngle, float zAngle) { Rotate(new Vector3(xAngle, yAngle, zAngle)); }
 
         public int childCount { get { return children.Count; } }
 
@@ -113,13 +101,6 @@ namespace UnityEngine
         }
 
         public Transform FindChild(string name) { return Find(name); }
-
-        public bool IsChildOf(Transform p)
-        {
-            for (Transform t = this; t != null; t = t.parentTransform)
-                if (t == p) return true;
-            return false;
-        }
 
         public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
     }
