@@ -44,11 +44,11 @@ namespace UnityEngine
     {
         static readonly object gate = new object();
 
-        static void Write(object message, LogType type)
+        static void Write(object message, LogType type, string stackTrace = "")
         {
             string text = message == null ? "Null" : message.ToString();
-            lock (gate) Console.WriteLine(text);
-            Application.Log(text, "", type);
+            lock (gate) Console.WriteLine(stackTrace == "" ? text : text + "\n" + stackTrace);
+            Application.Log(text, stackTrace, type);
         }
 
         public static void Log(object message) { Write(message, LogType.Log); }
@@ -57,7 +57,10 @@ namespace UnityEngine
 
         public static void LogError(object message) { Write(message, LogType.Error); }
 
-        public static void LogException(Exception exception) { Write(exception.GetType().Name + ": " + exception.Message, LogType.Exception); }
+        public static void LogException(Exception exception)
+        {
+            Write(exception.GetType().Name + ": " + exception.Message, LogType.Exception, exception.StackTrace ?? "");
+        }
     }
 
     public static class Screen

@@ -169,7 +169,6 @@ namespace UnityEngine
             {
                 Exception inner = e.InnerException ?? e;
                 Debug.LogException(inner);
-                Console.WriteLine(inner.StackTrace);
                 return null;
             }
         }
@@ -294,7 +293,6 @@ namespace UnityEngine
                 catch (Exception e)
                 {
                     Debug.LogException(e);
-                    Console.WriteLine(e.StackTrace);
                     moved = false;
                     c.routines.Clear();
                     c.routines.Push(top);
