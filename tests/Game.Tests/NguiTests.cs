@@ -163,10 +163,7 @@ public class NguiTests : IDisposable
 	{
 		byte[] png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAMAAAACCAIAAAASFvFNAAAAEElEQVR42mP4z8AAQQxwFgBB0gX7b/EWxwAAAABJRU5ErkJggg==");
 		ManualResetEventSlim release = new ManualResetEventSlim(), slowSent = new ManualResetEventSlim();
-		System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
-		probe.Start();
-		string root = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-		probe.Stop();
+		string root = "http://127.0.0.1:" + GameTestHost.FreePort() + "/";
 		HttpListener listener = new HttpListener();
 		listener.Prefixes.Add(root);
 		listener.Start();
@@ -194,7 +191,7 @@ public class NguiTests : IDisposable
 			MyNet2DSprite net = go.AddComponent<MyNet2DSprite>();
 			net.StartLoad(root + "slow.png");
 			net.StartLoad(root + "fast.png");
-			StepUntil(() => sp.nextSprite != null);
+			Assert.True(GameTestHost.RunUntil(() => sp.nextSprite != null, 10));
 			Sprite sprite = sp.nextSprite;
 			Assert.Equal(new Rect(0, 0, 3, 2), sprite.rect);
 			Assert.Equal(new Vector2(1.5f, 1f), sprite.pivot);
@@ -208,7 +205,7 @@ public class NguiTests : IDisposable
 			Assert.Empty(logs);
 
 			net.StartLoad(root + "missing.png");
-			StepUntil(() => logs.Count > 0);
+			Assert.True(GameTestHost.RunUntil(() => logs.Count > 0, 10));
 			Assert.Equal(new[] { "Error: 404 Not Found" }, logs);
 			Assert.Same(sprite, sp.nextSprite);
 		}
@@ -312,16 +309,5 @@ public class NguiTests : IDisposable
 			Assert.True(b.isEnabled);
 			Assert.Equal(0.2f, b.duration);
 		}
-	}
-
-	static void StepUntil(Func<bool> done)
-	{
-		DateTime end = DateTime.Now.AddSeconds(10);
-		while (!done() && DateTime.Now < end)
-		{
-			Frames.Step();
-			Thread.Sleep(5);
-		}
-		Assert.True(done());
 	}
 }

@@ -18,6 +18,16 @@ public class SocketTests
 		return LuaHelper.GetNetGameManager();
 	}
 
+	/// <summary>Connects the game socket and gives the server's side of it.</summary>
+	static TcpClient Connect(NetworkGameManager net)
+	{
+		net.SendConnect();
+		Assert.True(GameTestHost.RunUntil(net.IsConnected));
+		TcpClient peer = server.AcceptTcpClient();
+		peer.ReceiveTimeout = 5000;
+		return peer;
+	}
+
 	static byte[] Read(NetworkStream s, int count)
 	{
 		byte[] b = new byte[count];
@@ -31,11 +41,8 @@ public class SocketTests
 		using (WebFolder web = GameTestHost.Setup())
 		{
 			NetworkGameManager net = StartWithServer(true);
-			net.SendConnect();
-			Assert.True(GameTestHost.RunUntil(net.IsConnected));
-			using (TcpClient peer = server.AcceptTcpClient())
+			using (TcpClient peer = Connect(net))
 			{
-				peer.ReceiveTimeout = 5000;
 				ByteBuffer buffer = new ByteBuffer();
 				buffer.WriteShort(2002);
 				buffer.WriteShort(127);
@@ -74,11 +81,8 @@ public class SocketTests
 		using (WebFolder web = GameTestHost.Setup())
 		{
 			NetworkGameManager net = StartWithServer(true);
-			net.SendConnect();
-			Assert.True(GameTestHost.RunUntil(net.IsConnected));
-			using (TcpClient peer = server.AcceptTcpClient())
+			using (TcpClient peer = Connect(net))
 			{
-				peer.ReceiveTimeout = 5000;
 				NetworkGameManager.AddEvent(999, new ByteBuffer());
 				net.DeleteConect();
 				Assert.False(net.IsConnected());
