@@ -95,11 +95,11 @@ public class FreeLuckyRoll : MonoBehaviour
 										wPrize.gameObject.SetActive (false);
 										wPrizePic.gameObject.SetActive (false);
 										wCircle.FindChild ("PrizeNotice").gameObject.SetActive (false);
-										// Unlike ChargeLuckyRoll, only the pointer rotation is
-										// zeroed here. The control's curAngle, allAngle and isTurn
-										// are left as they are.
 										wPointer.eulerAngles = new Vector3 (0, 0, 0);
 										endTimer = 0;
+										l.curAngle = 0;
+										l.allAngle = 0;
+										l.isTurn = false;
 										isTurn = true;
 
 								}

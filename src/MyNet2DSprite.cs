@@ -11,6 +11,7 @@ public class MyNet2DSprite : MonoBehaviour
 		void Start ()
 		{
 				if (string.Empty != m_Url) {
+						StartLoad (m_Url);
 				}
 		}
 

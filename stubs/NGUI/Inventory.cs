@@ -95,9 +95,6 @@ public abstract class UIItemSlot : MonoBehaviour
 
 	abstract protected InvGameItem Replace (InvGameItem item);
 
-	/// <summary>The item this slot shows.</summary>
-	public InvGameItem shownItem { get { return mItem; } }
-
 	void OnClick ()
 	{
 		if (mDraggedItem != null) mDraggedItem = Replace(mDraggedItem);

@@ -373,7 +373,6 @@ namespace UnityEngine
         {
             GameObject copy = new GameObject(source.name);
             copy.active = source.active;
-            copy.tag = source.tag;
             Transform t = copy.transform;
             t.localPosition = source.transform.localPosition;
             t.localRotation = source.transform.localRotation;

@@ -12,8 +12,6 @@ namespace UnityEngine
         internal bool active = true;
         Transform trans;
 
-        public string tag = "Untagged";
-
         public GameObject() : this("New Game Object") { }
 
         public GameObject(string name)

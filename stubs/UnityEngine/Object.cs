@@ -45,8 +45,6 @@ namespace UnityEngine
 
         public static void Destroy(Object obj, float t) { Frames.QueueDestroy(obj, t); }
 
-        public static void DestroyImmediate(Object obj) { Frames.DestroyNow(obj); }
-
         /// <summary>There are no scene loads here, so every object already survives them.</summary>
         public static void DontDestroyOnLoad(Object target) { }
 
@@ -71,8 +69,6 @@ namespace UnityEngine
         public Transform transform { get { return owner.transform; } }
 
         public override string name { get { return owner.name; } set { owner.name = value; } }
-
-        public string tag { get { return owner.tag; } set { owner.tag = value; } }
 
         public T GetComponent<T>() { return owner.GetComponent<T>(); }
 

@@ -79,6 +79,7 @@ namespace gotye
         public GotyeStatusCode Login(string name, string password)
         {
             if (appKey == null) return GotyeStatusCode.CodeSystemBusy;
+            if (string.IsNullOrEmpty(name)) return GotyeStatusCode.CodeInvalidArgument;
             GotyeUser u = user = GotyeUser.createUserJson(new gotyejson.GotyeJsonData(service.Login(name, this)));
             Post<LoginListener>(l => l.onLogin(GotyeStatusCode.CodeOK, u));
             return GotyeStatusCode.CodeWaitingCallback;

@@ -104,7 +104,8 @@ public class LuaRuntimeTests : IDisposable
 		LuaFunction f = (LuaFunction)Run("return function(o, p) return o.a, tostring(p), o == p, rawequal(o, p), o end")[0];
 		Assert.Equal(new object[] { 11.0, "late (LuaRuntimeTests+LateClock)", false, false, clock }, f.Call(clock, late));
 		Assert.Equal(new object[] { 11.0, "clock (MyDateTime)", true, true, clock }, f.Call(clock, clock));
-		UnityEngine.Object.DestroyImmediate(clock);
+		UnityEngine.Object.Destroy(clock);
+		Frames.Step();
 		Assert.Throws<LuaException>(() => f.Call(clock, late));
 	}
 

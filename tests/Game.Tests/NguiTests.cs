@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Threading;
 using LuaInterface;
 using UnityEngine;
@@ -122,6 +123,12 @@ public class NguiTests : IDisposable
 		Assert.Equal(0, point.transform.childCount);
 	}
 
+	// What NGUI's slot shows: the item it took from its storage or equipment on its last Update.
+	static InvGameItem Shown(UIItemSlot slot)
+	{
+		return (InvGameItem)typeof(UIItemSlot).GetField("mItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(slot);
+	}
+
 	[Fact]
 	public void ItemSlots_ShowTheirItem_AndSwapWithTheCarriedItem_NoOwnerShowsNothingAndHandsBack()
 	{
@@ -137,18 +144,18 @@ public class NguiTests : IDisposable
 		weapon.equipment = equipment;
 		weapon.slot = noEquipment.slot = InvBaseItem.Slot.Weapon;
 		Frames.Step();
-		Assert.Same(axe, s0.shownItem);
-		Assert.Null(weapon.shownItem);
+		Assert.Same(axe, Shown(s0));
+		Assert.Null(Shown(weapon));
 
 		s0.SendMessage("OnClick");
 		weapon.SendMessage("OnClick");
 		Frames.Step();
 		Assert.Null(storage.GetItem(0));
-		Assert.Null(s0.shownItem);
+		Assert.Null(Shown(s0));
 		Assert.Same(axe, equipment.GetItem(InvBaseItem.Slot.Weapon));
-		Assert.Same(axe, weapon.shownItem);
-		Assert.Null(noStorage.shownItem);
-		Assert.Null(noEquipment.shownItem);
+		Assert.Same(axe, Shown(weapon));
+		Assert.Null(Shown(noStorage));
+		Assert.Null(Shown(noEquipment));
 
 		weapon.SendMessage("OnClick");
 		noStorage.SendMessage("OnClick");
@@ -159,7 +166,7 @@ public class NguiTests : IDisposable
 	}
 
 	[Fact]
-	public void MyNet2DSprite_StartLoad_GivesSpriteOfImageSize_NewerLoadWins_FailureLogged()
+	public void MyNet2DSprite_StartLoadOrPresetUrl_GivesSpriteOfImageSize_NewerLoadWins_FailureLogged()
 	{
 		byte[] png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAMAAAACCAIAAAASFvFNAAAAEElEQVR42mP4z8AAQQxwFgBB0gX7b/EWxwAAAABJRU5ErkJggg==");
 		ManualResetEventSlim release = new ManualResetEventSlim(), slowSent = new ManualResetEventSlim();
@@ -208,6 +215,12 @@ public class NguiTests : IDisposable
 			Assert.True(GameTestHost.RunUntil(() => logs.Count > 0, 10));
 			Assert.Equal(new[] { "Error: 404 Not Found" }, logs);
 			Assert.Same(sprite, sp.nextSprite);
+
+			GameObject preset = new GameObject("preset");
+			UI2DSprite presetSprite = preset.AddComponent<UI2DSprite>();
+			preset.AddComponent<MyNet2DSprite>().m_Url = root + "fast.png";
+			Assert.True(GameTestHost.RunUntil(() => presetSprite.nextSprite != null, 10));
+			Assert.Equal(3, presetSprite.nextSprite.texture.width);
 		}
 		finally
 		{
@@ -273,7 +286,7 @@ public class NguiTests : IDisposable
 
 			Assert.Equal(new object[] { false, 0.0 }, lua.GetFunction("Reset").Call(b));
 			Frames.Step();
-			Assert.Equal(Color.black, target.color);
+			Assert.Equal(new Color(0, 0, 0, 1), target.color);
 
 			UIButtonKeys k = new GameObject("k").AddComponent<UIButtonKeys>(), k2 = new GameObject("k2").AddComponent<UIButtonKeys>();
 			k.onUp = k.gameObject;

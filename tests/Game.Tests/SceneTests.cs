@@ -122,25 +122,29 @@ public class SceneTests
 	}
 
 	[Fact]
-	public void FreeWheelShowsThePrizeForThreeSecondsAndResetsThePointer()
+	public void FreeWheelShowsThePrizeForThreeSecondsResetsThePointerAndSpinsAgain()
 	{
 		Transform circle = BuildWheel();
 		FreeLuckyRoll wheel = new GameObject("Wheel").AddComponent<FreeLuckyRoll>();
 		Frames.Step();
-		wheel.SetAllAngle(1000);
-		wheel.SetIsPause(false);
-		Frames.Step();
-		Assert.True(circle.Find("yellow").gameObject.activeSelf);
-		int frames = 0;
-		while (!GameObject.Find("EffectsDir/jiangli") && frames++ < 2000) Frames.Step();
-		// 1000 degrees clockwise: the pointer rests at 80, the circle at 60.
-		Assert.Equal(80f, wheel.wPointer.eulerAngles.z, 1);
-		Assert.Equal(60f, circle.eulerAngles.z, 1);
-		Frames.RunFor(2.9f);
-		Assert.False(wheel.GetIsPause());
-		Frames.RunFor(0.2f);
-		Assert.True(wheel.GetIsPause());
-		Assert.Equal(0f, wheel.wPointer.eulerAngles.z, 1);
-		Assert.False(circle.Find("PrizeNotice").gameObject.activeSelf);
+		// 1000 degrees clockwise: the pointer rests at 80, the circle at 60; then 1320 from 0 rests at 120, the circle at 90.
+		foreach (float[] spin in new[] { new[] { 1000f, 80f, 60f }, new[] { 1320f, 120f, 90f } })
+		{
+			wheel.SetAllAngle(spin[0]);
+			wheel.SetIsPause(false);
+			Frames.Step();
+			Assert.True(circle.Find("yellow").gameObject.activeSelf);
+			Assert.Null(GameObject.Find("EffectsDir/jiangli"));
+			int frames = 0;
+			while (!GameObject.Find("EffectsDir/jiangli") && frames++ < 2000) Frames.Step();
+			Assert.Equal(spin[1], wheel.wPointer.eulerAngles.z, 1);
+			Assert.Equal(spin[2], circle.eulerAngles.z, 1);
+			Frames.RunFor(2.9f);
+			Assert.False(wheel.GetIsPause());
+			Frames.RunFor(0.2f);
+			Assert.True(wheel.GetIsPause());
+			Assert.Equal(0f, wheel.wPointer.eulerAngles.z, 1);
+			Assert.False(circle.Find("PrizeNotice").gameObject.activeSelf);
+		}
 	}
 }

@@ -93,6 +93,10 @@ public class VoiceChatTests : IDisposable
 	[Fact]
 	public void ManagerInitialisesPumpsAndLogsInAndOut()
 	{
+		chat.Logon("");
+		Frames.RunFor(0.06f);
+		Assert.True(Logged("SydaVelManagerCodeInvalidArgument,username = "));
+		Assert.Equal(0, SydaVelManager.api.IsOnLine());
 		chat.Logon("ann1");
 		Assert.False(Logged("LoginListener:onLogin=CodeOK"));
 		Frames.RunFor(0.06f);
