@@ -10,7 +10,8 @@ namespace DouDiZhu {
 			for (int k = 0; k < 12; k++) {
 				CardTypeResult [k].Reset ();
 			}
-			byte[] array = GameDataBase.CreateByteBuffer ((int)CCMDGame.MAX_COUNT, 0);
+			// One slot past the largest hand, so the run scans can read beyond the last card.
+			byte[] array = GameDataBase.CreateByteBuffer ((int)CCMDGame.MAX_COUNT + 1, 0);
 			byte[] array2 = GameDataBase.CreateByteBuffer ((int)CCMDGame.MAX_COUNT, 0);
 			GameDataBase.CopyMemory (ref array2, ref cbHandCardData, (byte)cbHandCardCount, 0, 0);
 			this.SortCardList (array2, cbHandCardCount, CCMDGame.ST_ORDER);
@@ -185,14 +186,6 @@ namespace DouDiZhu {
 					while ((int)this.GetCardLogicValue (b24) == (int)this.GetCardLogicValue (array [(int)b26]) && b26 < b22 + b20) {
 						b25 += 1;
 						b26 += 1;
-						// Caps the scan at index 20 so counting never runs past the twentieth
-						// slot.
-						if (b26 >= 20) {
-							break;
-						}
-					}
-					if (b26 >= 20) {
-						break;
 					}
 					byte b27 = 0;
 					if (b23 > 0) {
@@ -265,12 +258,6 @@ namespace DouDiZhu {
 					while ((int)this.GetCardLogicValue (b32) == (int)this.GetCardLogicValue (array [(int)b34]) && b34 < b30 + b28) {
 						b33 += 1;
 						b34 += 1;
-						if (b34 >= 20) {
-							break;
-						}
-					}
-					if (b34 >= 20) {
-						break;
 					}
 					byte b35 = 0;
 					if (b31 > 0) {
@@ -355,6 +342,7 @@ namespace DouDiZhu {
 			byte finishNum = 2;
 			while ((int)b41 >= 3 * finishNum && flag4) {
 				byte b43 = this.GetCardLogicValue (array11 [(int)b42]);
+				byte runStart = b42;
 				byte[] array14 = GameDataBase.CreateByteBuffer ((int)CCMDGame.MAX_COUNT, 0);
 				byte b44 = 3;
 				array14 [0] = array11 [(int)b42];
@@ -376,22 +364,18 @@ namespace DouDiZhu {
 					b44 += 3;
 				}
 				if (b44 > 3) {
-					byte[] array15 = GameDataBase.CreateByteBuffer ((int)CCMDGame.MAX_COUNT, 0);
-					byte b46 = (byte)(cbHandCardCount - b37 - b36);
-					GameDataBase.CopyMemory (ref array15, ref array, (byte)(cbHandCardCount - b37), 0, 0);
-					this.RemoveCard (array11, b36, array15, (byte)(cbHandCardCount - b37));
 					// Drops leading triples one at a time but always keeps at least two. Three
 					// triples give 9+3=12 cards, then 6+2=8.
 					for (byte b47 = 0; b47 < b44 - 3; b47 += 3) {
 						byte b48 = (byte)(b44 - b47);
 						// Each triple in the run takes one attached single.
 						byte b49 = (byte)(b48 / 3);
-						if ((int)b46 >= (int)b49) {
+						if ((int)b38 >= (int)b49) {
 							byte[] array16 = GameDataBase.CreateByteBuffer (5, 0);
 							// Room for 254 combinations of up to five attached cards.
 							byte[][] array17 = GameDataBase.CreateByteBuffer_2 (254, 5, 0);
 							byte b50 = 0;
-							this.Combination (array16, 0, array17, ref b50, array15, b49, b46, b49);
+							this.Combination (array16, 0, array17, ref b50, array13, b49, b38, b49);
 							for (int i = 0; i < (int)b50; i ++) {
 								byte[] array18 = GameDataBase.CreateByteBuffer (b48, 0);
 								GameDataBase.CopyMemory (ref array18, ref array14, b48, b47, 0);
@@ -413,6 +397,8 @@ namespace DouDiZhu {
 					// run.
 					this.RemoveCard (array14, b44, array11, b41);
 					b41 -= b44;
+					// The triples after the removed run move up, so the next run begins at its start.
+					b42 = runStart;
 				}
 			}
 			GameDataBase.CopyMemory (ref array, ref array2, (byte)cbHandCardCount, 0, 0);
@@ -450,6 +436,7 @@ namespace DouDiZhu {
 			}
 			while ((int) b56 >= 3 * finishNum && flag5) {
 				byte b58 = this.GetCardLogicValue (array19 [(int)b57]);
+				byte runStart = b57;
 				byte[] array22 = GameDataBase.CreateByteBuffer ((int)CCMDGame.MAX_COUNT, 0);
 				byte b59 = 3;
 				array22 [0] = array19 [(int)b57];
@@ -520,6 +507,7 @@ namespace DouDiZhu {
 					flag5 = true;
 					this.RemoveCard (array22, b59, array19, b56);
 					b56 -= b59;
+					b57 = runStart;
 				}
 			}
 		}

@@ -96,4 +96,35 @@ public class DouDiZhuTests
         Assert.Equal(5, logic.AnalyseSinleCardCount(new byte[] { 0x02, 0x01, 0x0D, 0x0C, 0x0B }, 5, null, 0));
         Assert.Equal(0, logic.AnalyseSinleCardCount(new byte[] { 0x01, 0x0D, 0x0C, 0x0B, 0x0A }, 5, null, 0));
     }
+
+    [Fact]
+    public void PlanesWithWings_FindEveryRunOfTriples_WingsOnlyFromLooseCards()
+    {
+        // 888 777 444 333 KK JJ: two planes, each with any 2 of K K J J or with both pairs.
+        var r = Analyse(new CGameAndroidLogic.tagOutCardTypeResult[12],
+            0x08, 0x18, 0x28, 0x07, 0x17, 0x27, 0x04, 0x14, 0x24, 0x03, 0x13, 0x23, 0x0D, 0x1D, 0x0B, 0x1B);
+        string[] takeOne = Entries(r[CCMDGame.CT_THREE_TAKE_ONE]);
+        Assert.Equal(28, takeOne.Length);
+        string[] planes = takeOne.Where(e => e.Length == 23).ToArray();
+        Assert.Equal(6, planes.Count(e => e.StartsWith("28-18-08-27-17-07-")));
+        Assert.Equal(6, planes.Count(e => e.StartsWith("24-14-04-23-13-03-")));
+        Assert.All(planes, e => Assert.All(e.Substring(18).Split('-'), c => Assert.Contains(c, new[] { "1D", "0D", "1B", "0B" })));
+        string[] takeTwo = Entries(r[CCMDGame.CT_THREE_TAKE_TWO]);
+        Assert.Equal(10, takeTwo.Length);
+        Assert.Contains("28-18-08-27-17-07-1D-0D-1B-0B", takeTwo);
+        Assert.Contains("24-14-04-23-13-03-1D-0D-1B-0B", takeTwo);
+    }
+
+    [Fact]
+    public void TwentyCardHand_JudgesItsLastPairRunAndTripleRun()
+    {
+        // Rocket, 2 2 2, A A, K K, Q, J, 10, 9, then 55 44 333 at the low end.
+        var pairs = Analyse(new CGameAndroidLogic.tagOutCardTypeResult[12],
+            0x4F, 0x4E, 0x02, 0x12, 0x22, 0x01, 0x11, 0x0D, 0x1D, 0x0C, 0x0B, 0x0A, 0x09, 0x15, 0x05, 0x14, 0x04, 0x23, 0x13, 0x03);
+        Assert.Contains("15-05-14-04-23-13", Entries(pairs[CCMDGame.CT_DOUBLE_LINE]));
+        // Rocket, 2 2, A, K K, J, 10, 9, then 777 666 5555.
+        var triples = Analyse(new CGameAndroidLogic.tagOutCardTypeResult[12],
+            0x4F, 0x4E, 0x02, 0x12, 0x01, 0x0D, 0x1D, 0x0B, 0x0A, 0x09, 0x27, 0x17, 0x07, 0x26, 0x16, 0x06, 0x35, 0x25, 0x15, 0x05);
+        Assert.Equal(new[] { "27-17-07-26-16-06-35-25-15" }, Entries(triples[CCMDGame.CT_THREE_LINE]));
+    }
 }
