@@ -20,12 +20,17 @@ public static class LuaBinder
 		SydaVelManagerWrap.Register(L);
 		SydaVelPlayListenerWrap.Register(L);
 		SydaVelUserListenerWrap.Register(L);
+		U8ExtraGameDataWrap.Register(L);
+		U8PayParamsWrap.Register(L);
 		UIButtonColorWrap.Register(L);
 		UIButtonKeysWrap.Register(L);
 		UIKeyBindingWrap.Register(L);
 		UIKeyNavigationWrap.Register(L);
 		L.BeginModule("LuaFramework");
 		LuaFramework_AppConstWrap.Register(L);
+		LuaFramework_ByteBufferWrap.Register(L);
+		LuaFramework_LuaHelperWrap.Register(L);
+		LuaFramework_NetworkGameManagerWrap.Register(L);
 		L.EndModule();
 		L.BeginModule("gotye");
 		gotye_GotyeChatTargetWrap.Register(L);

@@ -115,10 +115,11 @@ public class SdkTests : IDisposable
 	[Fact]
 	public void EveryBridgeCallReachesTheDeviceWithItsArguments()
 	{
-		U8ExtraGameData data = new U8ExtraGameData { dataType = 3, roleID = "r7", roleName = "Ann", roleLevel = "5", serverID = 2, serverName = "S2", moneyNum = 40 };
-		U8PayParams pay = new U8PayParams { productId = "p1", productName = "Gems", productDesc = "60 gems", price = 6, buyNum = 1,
-			roleId = "r7", roleName = "Ann", serverId = "2", orderID = "o9", extension = "x" };
-		LuaFunction f = (LuaFunction)Run(@"return function(data, pay)
+		LuaFunction f = (LuaFunction)Run(@"return function()
+			local data, pay = U8ExtraGameData.New(), U8PayParams.New()
+			data.dataType, data.roleID, data.roleName, data.roleLevel, data.serverID, data.serverName, data.moneyNum = 3, 'r7', 'Ann', '5', 2, 'S2', 40
+			pay.productId, pay.productName, pay.productDesc, pay.price, pay.buyNum = 'p1', 'Gems', '60 gems', 6, 1
+			pay.roleId, pay.roleName, pay.serverId, pay.orderID, pay.extension = 'r7', 'Ann', '2', 'o9', 'x'
 			local sdk = SDKInterfaceAndroid.New()
 			sdk:Init() sdk:Login() sdk:LoginCustom('c1') sdk:SwitchLogin()
 			local r = { sdk:Logout(), sdk:ShowAccountCenter(), sdk:SDKExit(), sdk:IsSupportExit(), sdk:IsSupportAccountCenter(), sdk:IsSupportLogout() }
@@ -128,7 +129,7 @@ public class SdkTests : IDisposable
 			for i = 1, 6 do if r[i] ~= false then return i end end
 			return type(sdk)
 		end")[0];
-		Assert.Equal(new object[] { "userdata" }, f.Call(data, pay));
+		Assert.Equal(new object[] { "userdata" }, f.Call());
 		Assert.Equal(new string[] { "Init()", "Login()", "LoginCustom(c1)", "SwitchLogin()", "Logout()", "ShowAccountCenter()", "SDKExit()",
 			"IsSupportExit()", "IsSupportAccountCenter()", "IsSupportLogout()", "SubmitGameData(3,r7,Ann,5,2,S2,40)",
 			"Pay(p1,Gems,60 gems,6,1,r7,Ann,2,o9,x)", "shareImageToWX(img,1)", "shareImageToWX(th,img,0)",

@@ -36,18 +36,25 @@ public class SocketTests
 	}
 
 	[Fact]
-	public void MessagesGoOutFramedAndServerFramesReachLua()
+	public void LuaConnectsSendsFramedMessagesAndReadsServerFrames()
 	{
 		using (WebFolder web = GameTestHost.Setup())
 		{
-			NetworkGameManager net = StartWithServer(true);
-			using (TcpClient peer = Connect(net))
+			StartWithServer(true);
+			int port = AppConst.SocketGamePort;
+			// Lua, not C#, points the game socket at the server.
+			AppConst.SocketGamePort = 1;
+			GameTestHost.Eval("local AppConst = LuaFramework.AppConst AppConst.SocketGameAddress = '127.0.0.1' AppConst.SocketGamePort = " + port +
+				"\nLuaFramework.LuaHelper.GetNetGameManager():SendConnect()\n" +
+				"function NetworkGame.OnSocket(id, buffer) if id == 3001 then Rec('NetworkGame.OnSocket', id, buffer:ReadShort()) else Rec('NetworkGame.OnSocket', id) end end");
+			Assert.True(GameTestHost.RunUntil(() => (bool)GameTestHost.Eval("return LuaFramework.LuaHelper.GetNetGameManager():IsConnected()")));
+			using (TcpClient peer = server.AcceptTcpClient())
 			{
-				ByteBuffer buffer = new ByteBuffer();
-				buffer.WriteShort(2002);
-				buffer.WriteShort(127);
-				buffer.WriteLong(0x0102030405);
-				net.SendMessage(buffer);
+				peer.ReceiveTimeout = 5000;
+				Assert.Equal(new object[] { 12.0, 2002.0 }, LuaManager.GetInstance().CallFunction("Game.Eval", @"local ByteBuffer = LuaFramework.ByteBuffer
+					local buffer = ByteBuffer.New() buffer:WriteShort(2002) buffer:WriteShort(127) buffer:WriteLong(4328719365)
+					LuaFramework.LuaHelper.GetNetGameManager():SendMessage(buffer)
+					return #buffer:ToBytes(), ByteBuffer.New(buffer:ToBytes()):ReadShort()"));
 				NetworkStream s = peer.GetStream();
 				Assert.Equal(new byte[] { 12, 0, 0xD2, 0x07, 127, 0, 5, 4, 3, 2, 1, 0, 0, 0 }, Read(s, 14));
 
@@ -56,7 +63,7 @@ public class SocketTests
 				System.Threading.Thread.Sleep(50);
 				s.Write(new byte[] { 2, 2, 0, 0x0A, 0x00 }, 0, 5);
 				Assert.True(GameTestHost.RunUntil(delegate { return GameTestHost.Called("NetworkGame.OnSocket 10"); }));
-				Assert.Equal(new string[] { "NetworkGame.OnSocket 201", "NetworkGame.OnSocket 3001", "NetworkGame.OnSocket 10" },
+				Assert.Equal(new string[] { "NetworkGame.OnSocket 201", "NetworkGame.OnSocket 3001 513", "NetworkGame.OnSocket 10" },
 					Array.FindAll(GameTestHost.Calls(), c => c.StartsWith("NetworkGame.OnSocket")));
 			}
 			server.Stop();
@@ -84,7 +91,7 @@ public class SocketTests
 			using (TcpClient peer = Connect(net))
 			{
 				NetworkGameManager.AddEvent(999, new ByteBuffer());
-				net.DeleteConect();
+				GameTestHost.Eval("LuaFramework.LuaHelper.GetNetGameManager():DeleteConect()");
 				Assert.False(net.IsConnected());
 				Assert.Equal(0, peer.GetStream().Read(new byte[1], 0, 1));
 				Frames.Step();
