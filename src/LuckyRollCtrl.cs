@@ -21,7 +21,7 @@ public class LuckyRollCtrl : MonoBehaviour
 						return allAngle - 2 * uniformSpeed;
 				}
 				set { 
-						uniform = allAngle - 2 * uniformSpeed;
+						allAngle = value + 2 * uniformSpeed;
 				}
 		}
 

@@ -41,7 +41,8 @@ public class MyNet2DSprite : MonoBehaviour
 						if (null != sp) {
 								// The sprite covers the whole texture with a centred pivot.
 								// Without a UI2DSprite on this object, the download is discarded.
-								sp.nextSprite = Sprite.Create (www.texture, new Rect (0, 0, www.texture.width, www.texture.height), new Vector2 (0.5f, 0.5f));
+								Texture2D tex = www.texture;
+								sp.nextSprite = Sprite.Create (tex, new Rect (0, 0, tex.width, tex.height), new Vector2 (0.5f, 0.5f));
 						}
 				} else {
 						Debug.LogError (www.error);

@@ -116,7 +116,7 @@ public class SDKCallback : MonoBehaviour
                 //将头像尺寸设置为132 x 132
                 if (SDKUserData.headimgurl.Length > 0)
                 {
-                    SDKUserData.headimgurl = SDKUserData.headimgurl.Substring(0, SDKUserData.headimgurl.Length - 1);
+                    SDKUserData.headimgurl = SDKUserData.headimgurl.Substring(0, SDKUserData.headimgurl.LastIndexOf('/') + 1);
                     SDKUserData.headimgurl += 132.ToString();
                 }
             }
@@ -183,7 +183,7 @@ public class SDKCallback : MonoBehaviour
                 //将头像尺寸设置为132 x 132
                 if (SDKUserData.headimgurl.Length > 0)
                 {
-                    SDKUserData.headimgurl = SDKUserData.headimgurl.Substring(0, SDKUserData.headimgurl.Length - 1);
+                    SDKUserData.headimgurl = SDKUserData.headimgurl.Substring(0, SDKUserData.headimgurl.LastIndexOf('/') + 1);
                     SDKUserData.headimgurl += 132.ToString();
                 }
 

@@ -30,7 +30,8 @@ public class SydaVelChatListener : ChatListener, GotyeListener
 	public void onDownloadMediaInMessage(GotyeStatusCode code, GotyeMessage message)
 	{
         // 下载完成后，播放收到的语音
-        api.PlayMessage(message);
+        if (code == GotyeStatusCode.CodeOK)
+            api.PlayMessage(message);
         Debug.LogError("ChatListener:onDownloadMediaInMessage=" + code);
 	}
 

@@ -32,6 +32,11 @@ public class SydaVelGameGroupListener : GotyeListener, GroupListener
 
 	public void onCreateGroup(GotyeStatusCode code, GotyeGroup group)
 	{
+        if (code != GotyeStatusCode.CodeOK)
+        {
+            Debug.LogError("GroupListener:onCreateGroup=" + code);
+            return;
+        }
         // 1.保存下当前创建或加入的群组对象
 		SydaVelManager.gotyeGroup = group;
         // The new group id is sent to the game server right after it is cached, so the server can
@@ -50,7 +55,10 @@ public class SydaVelGameGroupListener : GotyeListener, GroupListener
 	public void onLeaveGroup(GotyeStatusCode code, GotyeGroup group)
 	{
         // 1.将全局GotyeGroup类对象置为空
- 		SydaVelManager.gotyeGroup = null;
+        if (code == GotyeStatusCode.CodeOK && SydaVelManager.gotyeGroup != null && group != null && group.ID == SydaVelManager.gotyeGroup.ID)
+        {
+            SydaVelManager.gotyeGroup = null;
+        }
         Debug.LogError("GroupListener:onLeaveGroup=" + group.ID);
 	}
 
@@ -115,19 +123,17 @@ public class SydaVelGameGroupListener : GotyeListener, GroupListener
         GotyeUser selfGotyeUser = api.GetLoginUser();
         Debug.LogError("GroupListener:selfGotyeUser=" + selfGotyeUser.Name);
         // Kicks every member whose name differs from the logged-in user, so only the owner is left
-        // in the cached group.
+        // in the group the reply is for.
         for (int i = 0; i < allList.Count; i++)
         {
             if (selfGotyeUser.Name != allList[i].Name)
             {
-                GotyeStatusCode key = api.KickoutGroupMember(SydaVelManager.gotyeGroup,allList[i]);
+                GotyeStatusCode key = api.KickoutGroupMember(group,allList[i]);
                 Debug.LogError("GroupListener:KickoutGroupMember="+key);
             }
         }
-        // Needs SydaVelManager.gotyeGroup to be set; it throws if this reply comes after a leave or
-        // dismiss has cleared it.
-        GetBackGroupId(SydaVelManager.gotyeGroup.ID);
-        Debug.LogError("GroupListener:onGetGroupMemberList=" + code+",groupID=" + SydaVelManager.gotyeGroup.ID);
+        GetBackGroupId(group.ID);
+        Debug.LogError("GroupListener:onGetGroupMemberList=" + code+",groupID=" + group.ID);
 	}
 
 	public void onSearchGroupList(GotyeStatusCode code, int pageIndex, List<GotyeGroup> curList ,List<GotyeGroup> mList)

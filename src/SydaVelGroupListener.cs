@@ -12,10 +12,14 @@ public class SydaVelGroupListener : GotyeListener, GroupListener
 
 	public void onCreateGroup(GotyeStatusCode code, GotyeGroup group)
 	{
+        if (code != GotyeStatusCode.CodeOK)
+        {
+            Debug.LogError("GroupListener:onCreateGroup=" + code);
+            return;
+        }
         // 1.保存下当前创建或加入的群组对象
 		SydaVelManager.gotyeGroup = group;
-        // Caches the group for later calls, even when code is not OK; group.ID is read without a
-        // null check, so a null group throws here.
+        // Caches the group for later calls.
         Debug.LogError("GroupListener:onCreateGroup=" + code + ",groupId=" + group.ID);
 	}
 
@@ -27,9 +31,10 @@ public class SydaVelGroupListener : GotyeListener, GroupListener
 	public void onLeaveGroup(GotyeStatusCode code, GotyeGroup group)
 	{
         // 1.将全局GotyeGroup类对象置为空
-		SydaVelManager.gotyeGroup = null;
-        // Clears the cached group whatever the status code, so a failed leave still drops the
-        // local reference.
+        if (code == GotyeStatusCode.CodeOK)
+            SydaVelManager.gotyeGroup = null;
+        // Only a successful leave drops the local reference; after a failed one the user is still
+        // a member.
         Debug.LogError("GroupListener:onLeaveGroup=" + code);
 	}
 

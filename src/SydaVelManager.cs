@@ -245,9 +245,14 @@ public class SydaVelLoginListener : GotyeListener ,LoginListener
 	{
 		Debug.LogError ("LoginListener:onReconnecting=" + code.ToString ());
 
-		// Reconnecting rejoins the group saved while offline, then clears the saved state just as
-		// onLogin does.
-		if (SydaVelManager.lGroupId > 0)
+		// Reconnecting re-requests the group list or rejoins the group saved while offline, then
+		// clears the saved state just as onLogin does.
+		if (SydaVelManager.bCreateGroup) 
+		{
+			GotyeStatusCode ret = api.ReqGroupList ();
+			Debug.LogError("ManageronReconnecting:bCreateGroup=" + ret.ToString ());
+		} 
+		else if (SydaVelManager.lGroupId > 0)
 		{
 			GotyeGroup group = new GotyeGroup (SydaVelManager.lGroupId);
 			GotyeStatusCode ret = api.JoinGroup (group);

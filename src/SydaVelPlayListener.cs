@@ -19,14 +19,14 @@ public class SydaVelPlayListener :  GotyeListener, PlayListener
         if (code == GotyeStatusCode.CodeOK && 
             loginUser != null && 
             message.Sender != null && 
+            message.Media != null && 
             loginUser.Name == message.Sender.Name)
         {
             object[] binArray = new object[] { message.Media.Duration, message.Sender.Name };
             Util.CallMethod("Game", "SetMediaMsgPlayData", binArray);
         }
-        // Runs for every play start, and reads Media and Sender without the null checks used
-        // above.
-        Debug.LogError("PlayListener:onPlayStart=" + code + ",Duration = " + message.Media.Duration + ",SenderName = " + message.Sender.Name);
+        // Runs for every play start; a missing Media or Sender logs as 0 or an empty name.
+        Debug.LogError("PlayListener:onPlayStart=" + code + ",Duration = " + (message.Media != null ? message.Media.Duration : 0) + ",SenderName = " + (message.Sender != null ? message.Sender.Name : ""));
 	}
 
 	public void onPlaying(GotyeStatusCode code, int position)

@@ -208,6 +208,7 @@ namespace LuaFramework {
 
             WWW www = null;
             while (true) {
+                if (www != null) www.Dispose();
                 www = new WWW(listUrl);
                 yield return www;
 
@@ -289,6 +290,7 @@ namespace LuaFramework {
                             float nprss = 0;
                             float ntime = Time.time;
                             bool iisError = false;
+                            if (www != null) www.Dispose();
                             www = new WWW(fileUrl);
                             while (!www.isDone) {
                                 if (www.progress > nprss) {
@@ -501,6 +503,7 @@ namespace LuaFramework {
                     float nprss = 0;
                     float ntime = Time.time;
                     bool isError = false;
+                    if (www != null) www.Dispose();
                     www = new WWW(fileUrl);
                     while (!www.isDone) {
                         if (m_IsStopAppendDownFile) {
@@ -521,7 +524,7 @@ namespace LuaFramework {
                                 www.Dispose();
                                 isError = true;
                                 if (onDownFile != null) {
-                                    onDownFile(m_AppendDownFileList[i], www.progress, 2);
+                                    onDownFile(m_AppendDownFileList[i], nprss, 2);
                                 }
                                 break;
                             }

@@ -11,7 +11,7 @@ namespace UnityEngine
     public class WWW : IDisposable
     {
         static readonly HttpClient client = new HttpClient();
-        volatile bool done;
+        volatile bool done, disposed;
         volatile float loaded;
         byte[] data;
         string failure;
@@ -69,7 +69,7 @@ namespace UnityEngine
 
         public bool isDone { get { return done; } }
 
-        public float progress { get { return done ? 1f : loaded; } }
+        public float progress { get { if (disposed) throw new ObjectDisposedException("WWW"); return done ? 1f : loaded; } }
 
         public string error { get { return done ? failure : null; } }
 
@@ -98,9 +98,11 @@ namespace UnityEngine
             }
         }
 
+        // As in the engine, a disposed request is not read again: its progress throws.
         public void Dispose()
         {
             data = null;
+            disposed = true;
         }
     }
 

@@ -78,6 +78,16 @@ public class GameDownloadTests
 			gm.StartGameDownFile();
 			Assert.True(GameTestHost.RunUntil(delegate { return states.Contains(5); }));
 			Assert.Equal(2, web.Count("games/c.unity3d.cmp"));
+
+			// At a second a frame the half-sent file stalls past ten seconds: it is reported, then given up.
+			states.Clear();
+			Application.targetFrameRate = 1;
+			gm.SetAppendMaxErrorCount(1);
+			gm.PreGameDownFile("games/list");
+			gm.AppendGameDownFile("games/a.unity3d");
+			gm.StartGameDownFile();
+			Assert.True(GameTestHost.RunUntil(delegate { return states.Contains(5); }));
+			Assert.Contains(2, states);
 			GameManager.onDownFile = null;
 		}
 	}

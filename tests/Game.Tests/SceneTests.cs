@@ -119,6 +119,11 @@ public class SceneTests
 		Assert.True(wheel.GetIsPause());
 		Assert.Null(GameObject.Find("EffectsDir/jiangli"));
 		Assert.Equal(0f, wheel.GetAllAngle());
+
+		// Setting the constant-speed part sets the whole turn: 1280 more than two speed-up spans.
+		LuckyRollCtrl ctrl = new LuckyRollCtrl();
+		ctrl.uniform = 1280;
+		Assert.Equal(2000f, ctrl.allAngle);
 	}
 
 	[Fact]

@@ -62,7 +62,7 @@ public class SdkTests : IDisposable
 			LuaFunction calls = (LuaFunction)mgr.lua.DoString("return function() return table.concat(Game.calls, ' ') end")[0];
 			GameObject go = SDKCallback.InitCallback().gameObject;
 
-			string line = "o1,Ann,2,GD,SZ,CN,http://127.0.0.1/h/0,[],u1";
+			string line = "o1,Ann,2,GD,SZ,CN,http://127.0.0.1/h/46,[],u1";
 			go.SendMessage("Weixincallback_LoginSuccess", line);
 			Assert.Equal(new object[] { "o1", "Ann", 2, "GD", "SZ", "CN", "http://127.0.0.1/h/132", "[]", "u1", line }, Profile());
 			Assert.Equal(new object[] { "SDK_Login/SDK_Login" }, calls.Call());
@@ -75,7 +75,7 @@ public class SdkTests : IDisposable
 			go.SendMessage("onWXUserInfoResult", "not json");
 			Assert.Equal(new object[] { "SDK_Login/SDK_Login" }, calls.Call());
 			string json = "{\"openid\":\"o3\",\"nickname\":\"Cy\",\"sex\":1,\"province\":\"GD\",\"city\":\"SZ\",\"country\":\"CN\"," +
-				"\"headimgurl\":\"http://127.0.0.1/h/0\",\"unionid\":\"u3\"}";
+				"\"headimgurl\":\"http://127.0.0.1/h/132\",\"unionid\":\"u3\"}";
 			go.SendMessage("onWXUserInfoResult", json);
 			Assert.Equal(new object[] { "o3", "Cy", 1, "GD", "SZ", "CN", "http://127.0.0.1/h/132", "", "u3", json }, Profile());
 			Assert.Equal(new object[] { "SDK_Login/SDK_Login SDK_Login/SDK_Login" }, calls.Call());

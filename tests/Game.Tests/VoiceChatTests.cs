@@ -162,7 +162,14 @@ public class VoiceChatTests : IDisposable
 		chat.CreateGroup();
 		Frames.RunFor(0.1f);
 		long own = SentGroupId();
+		// A late reply for another group's leave, or a failed create, keeps the cached group.
+		SydaVelManager.api.LeaveGroup(dans);
+		Frames.RunFor(0.1f);
+		new SydaVelGameGroupListener().onCreateGroup(GotyeStatusCode.CodeSystemBusy, new GotyeGroup(5));
+		Assert.Equal(own, SydaVelManager.gotyeGroup.ID);
 		dan.JoinGroup(new GotyeGroup(own));
+		// The member list reply is for its own group, not the cached one.
+		chat.JoinGroup(dans.ID);
 		chat.ReqGroupMemberList(own);
 		Frames.RunFor(0.2f);
 		Assert.True(Logged("GroupListener:onKickoutGroupMember=CodeOK"));
@@ -236,6 +243,17 @@ public class VoiceChatTests : IDisposable
 	}
 
 	[Fact]
+	public void ReconnectingBeforeTheLoginReplySendsThePendingGameGroupRequest()
+	{
+		chat.GetGameGroup();
+		chat.Logon("kay9");
+		new SydaVelLoginListener().onReconnecting(GotyeStatusCode.CodeOK, SydaVelManager.api.GetLoginUser());
+		Frames.RunFor(0.3f);
+		Assert.False(SydaVelManager.bCreateGroup);
+		Assert.Equal("kay9Group", SydaVelManager.gotyeGroup.Name);
+	}
+
+	[Fact]
 	public void MessageFromAnotherMemberIsReceivedDownloadedAndPlayed()
 	{
 		GotyeAPI ida = Client("ida5");
@@ -255,6 +273,13 @@ public class VoiceChatTests : IDisposable
 		Assert.Empty(Calls());
 		Frames.RunFor(1.5f);
 		Assert.Equal(new string[] { "Game.StopPlayMediaMsg" }, Calls());
+
+		GotyeMessage unsent = new GotyeMessage();
+		unsent.Media = new GotyeMedia();
+		unsent.Media.Duration = 300;
+		SydaVelManager.api.PlayMessage(unsent);
+		Frames.RunFor(0.1f);
+		Assert.True(Logged("PlayListener:onPlayStart=CodeOK,Duration = 300,SenderName = "));
 	}
 
 	[Fact]
