@@ -10,7 +10,7 @@ namespace LuaFramework {
     public class GameManager : Manager {
 
 
-        int sss_S = 0;
+        int retryCount = 0;
         bool isDownloadSuccessful;
         void Start() { Init(); }
 
@@ -40,9 +40,9 @@ namespace LuaFramework {
         void Init() {
             InitGui();
             DontDestroyOnLoad(gameObject);  //防止销毁自己
-            GameObject een = GameObject.Find("LogicApp/UIRoot/Camera/TitlePanel");
-            if (null != een) {
-                een.SetActive(true);
+            GameObject titlePanel = GameObject.Find("LogicApp/UIRoot/Camera/TitlePanel");
+            if (null != titlePanel) {
+                titlePanel.SetActive(true);
             }
             CheckExtractResource(); //释放资源  
 
@@ -56,17 +56,17 @@ namespace LuaFramework {
         }
         private void LoadAppendFileList() {
             AppendFileList.Clear();
-            bool svaeDate = false;
+            bool inAppendList = false;
             string dataPath = Util.DataPath;
             string[] fileLists = File.ReadAllLines(dataPath + "files.dat");
             for (int i = 0; i < fileLists.Length; i++) {
                 string[] keyValue = fileLists[i].Split('|');
-                if (svaeDate) {
+                if (inAppendList) {
                     AppendFileList.Add(keyValue[0], keyValue[1]);
                 }
                 else {
                     if ("[" == keyValue[0]) {
-                        svaeDate = true;
+                        inAppendList = true;
                     }
                 }
             }
@@ -77,14 +77,14 @@ namespace LuaFramework {
         /// </summary>
 
         public void InitGui() {
-            string aaaaa = "UIRoot";
-            GameObject uiRoot = GameObject.Find(aaaaa);
+            string uiRootName = "UIRoot";
+            GameObject uiRoot = GameObject.Find(uiRootName);
             if (uiRoot != null) {
                 return;
             }
-            GameObject go = Util.LoadPrefab(aaaaa);
+            GameObject go = Util.LoadPrefab(uiRootName);
             uiRoot = Instantiate(go);
-            uiRoot.name = aaaaa;
+            uiRoot.name = uiRootName;
         }
         #endregion
 
@@ -234,13 +234,13 @@ namespace LuaFramework {
             }
 
 
-            string fffMd5 = Util.md5file(dataPath + "files.dat");
+            string filesMd5 = Util.md5file(dataPath + "files.dat");
 
             bool isNeedLoad = true;
 
             if (File.Exists(dataPath + "filesVersion.dat")) {
-                string[] vvvMd5 = File.ReadAllLines(dataPath + "filesVersion.dat");
-                if (vvvMd5 != null && vvvMd5[0] == fffMd5) {
+                string[] versionLines = File.ReadAllLines(dataPath + "filesVersion.dat");
+                if (versionLines != null && versionLines[0] == filesMd5) {
                     isNeedLoad = false;
                 }
             }
@@ -289,7 +289,7 @@ namespace LuaFramework {
                         {
                             float nprss = 0;
                             float ntime = Time.time;
-                            bool iisError = false;
+                            bool isError = false;
                             if (www != null) www.Dispose();
                             www = new WWW(fileUrl);
                             while (!www.isDone) {
@@ -301,21 +301,21 @@ namespace LuaFramework {
                                 } else {
                                     if (Time.time - ntime > 10f) {
                                         www.Dispose();
-                                        iisError = true;
+                                        isError = true;
                                         break;
                                     }
                                     yield return new WaitForEndOfFrame();
                                 }
                             }
 
-                            if (iisError || www.error != null) {
-                                sss_S++;
-                                HZMJLoading.GetInstance().SetProccessText(true, keyValue[0] + " " + "正在尝试重启下载 " + sss_S, 0, true, true);
-                                float ttt = 0;
+                            if (isError || www.error != null) {
+                                retryCount++;
+                                HZMJLoading.GetInstance().SetProccessText(true, keyValue[0] + " " + "正在尝试重启下载 " + retryCount, 0, true, true);
+                                float waitTime = 0;
                                 while (true) {
                                     yield return new WaitForEndOfFrame();
-                                    ttt += Time.deltaTime;
-                                    if (ttt >= TryTime) {
+                                    waitTime += Time.deltaTime;
+                                    if (waitTime >= TryTime) {
                                         break;
                                     }
                                 }
@@ -345,7 +345,7 @@ namespace LuaFramework {
                 ThreadEvent ev = new ThreadEvent();
                 ev.Key = "UpdateFinish";
                 ev.func = OnUpdateFinish;
-                ev.evParams.Add(fffMd5);
+                ev.evParams.Add(filesMd5);
                 ev.evParams.Add(dataPath);
                 ThreadManager.AddEvent(ev);
             }
@@ -381,9 +381,9 @@ namespace LuaFramework {
         void OnUpdateFinishDispose(ThreadEvent ee) {
             HZMJLoading.GetInstance().SetProccessText(false, string.Empty, 0, false, false);
             LoadAppendFileList();
-            string fff = (string)ee.evParams[0];
+            string filesMd5 = (string)ee.evParams[0];
             string dataPath = (string)ee.evParams[1];
-            File.WriteAllLines(dataPath + "filesVersion.dat", new string[] { fff });
+            File.WriteAllLines(dataPath + "filesVersion.dat", new string[] { filesMd5 });
             isDownloadSuccessful = true;
 
 
@@ -533,7 +533,7 @@ namespace LuaFramework {
                     }
 
                     if (isError || www.error != null) {
-                        sss_S++;
+                        retryCount++;
                         m_AppendErrorCount--;
                         if (m_AppendErrorCount <= 0) {
                             www.Dispose();
@@ -542,11 +542,11 @@ namespace LuaFramework {
                             }
                             yield break;
                         }
-                        float ttt = 0;
+                        float waitTime = 0;
                         while (true) {
                             yield return new WaitForEndOfFrame();
-                            ttt += Time.deltaTime;
-                            if (ttt >= TryTime) {
+                            waitTime += Time.deltaTime;
+                            if (waitTime >= TryTime) {
                                 break;
                             }
                         }
