@@ -92,7 +92,7 @@ namespace LuaFramework
             SocketGameClient.OnRegister();
             sEvents_Game = null;
             sEvents_Game = new Queue<KeyValuePair<int, ByteBuffer>>();        //清除受到的消息
-            AddEvent(204, new ByteBuffer());
+            AddEvent(SocketClient.DisconnectId, new ByteBuffer());
         }
 
         /// <summary>
