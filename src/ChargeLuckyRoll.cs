@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class ChargeLuckyRoll : MonoBehaviour {
 
-		LuckyRollCtrl l = new LuckyRollCtrl ();
+		LuckyRollCtrl rollCtrl = new LuckyRollCtrl ();
 		float timer = 0;
 		public Transform wCircle;
 		public Transform wLight;
@@ -21,12 +21,12 @@ public class ChargeLuckyRoll : MonoBehaviour {
 
 		public void SetAllAngle (float Num)
 		{
-				l.allAngle = Num;
+				rollCtrl.allAngle = Num;
 		}
 
 		public float GetAllAngle ()
 		{
-				return l.allAngle;
+				return rollCtrl.allAngle;
 		}
 
 		/// <summary>
@@ -44,12 +44,12 @@ public class ChargeLuckyRoll : MonoBehaviour {
 
 		public void SetAccele (float acc)
 		{
-				l.accele = acc;
+				rollCtrl.accele = acc;
 		}
 
 		public float GetAccele ()
 		{
-				return l.accele;
+				return rollCtrl.accele;
 		}
 
 
@@ -60,7 +60,7 @@ public class ChargeLuckyRoll : MonoBehaviour {
 				wPrize = GameObject.Find ("EffectsDir").transform.FindChild ("jiangli").gameObject.GetComponent<Transform> ();
 				wPrizePic = GameObject.Find ("EffectsDir").transform.FindChild ("PrizePic").gameObject.GetComponent<Transform> ();
 				wPointer = GameObject.Find ("PointerParent").GetComponent<Transform> ();
-				l.wTrans = wPointer;
+				rollCtrl.wTrans = wPointer;
 		}
 
 		void Update ()
@@ -70,13 +70,13 @@ public class ChargeLuckyRoll : MonoBehaviour {
 				// Spins only while isTurn is false. Each frame moves the control forward by one
 				// step.
 				if (!isTurn) {
-						l.startTurn ();
+						rollCtrl.startTurn ();
 						wCircle.FindChild ("purple").gameObject.SetActive (true);
 						wLight.gameObject.SetActive (false);
 
 						// The control sets its own isTurn once the pointer has stopped at
 						// allAngle.
-						if (l.isTurn) {
+						if (rollCtrl.isTurn) {
 								wCircle.FindChild ("PrizeNotice").gameObject.SetActive (true);
 								wCircle.FindChild ("purple").gameObject.SetActive (false);
 								wPrize.gameObject.SetActive (true);
@@ -89,9 +89,9 @@ public class ChargeLuckyRoll : MonoBehaviour {
 										endTimer = 0;
 										// The angles are zeroed here, so SetAllAngle must be
 										// called again before the next spin.
-										l.curAngle = 0;
-										l.allAngle = 0;
-										l.isTurn = false;
+										rollCtrl.curAngle = 0;
+										rollCtrl.allAngle = 0;
+										rollCtrl.isTurn = false;
 										isTurn = true;
 								
 								}

@@ -7,7 +7,7 @@ using UnityEngine;
 public class FreeLuckyRoll : MonoBehaviour
 {
 
-		LuckyRollCtrl l = new LuckyRollCtrl ();
+		LuckyRollCtrl rollCtrl = new LuckyRollCtrl ();
 		float timer = 0;
 		public Transform wCircle;
 		public Transform wLight;
@@ -24,12 +24,12 @@ public class FreeLuckyRoll : MonoBehaviour
 
 		public void SetAllAngle (float Num)
 		{
-				l.allAngle = Num;
+				rollCtrl.allAngle = Num;
 		}
 
 		public float GetAllAngle ()
 		{
-				return l.allAngle;
+				return rollCtrl.allAngle;
 		}
 
 		/// <summary>
@@ -47,12 +47,12 @@ public class FreeLuckyRoll : MonoBehaviour
 
 		public void SetAccele (float acc)
 		{
-				l.accele = acc;
+				rollCtrl.accele = acc;
 		}
 
 		public float GetAccele ()
 		{
-				return l.accele;
+				return rollCtrl.accele;
 		}
 
 
@@ -64,7 +64,7 @@ public class FreeLuckyRoll : MonoBehaviour
 				wPrize = GameObject.Find ("EffectsDir").transform.FindChild ("jiangli").gameObject.GetComponent<Transform> ();
 				wPrizePic = GameObject.Find ("EffectsDir").transform.FindChild ("PrizePic").gameObject.GetComponent<Transform> ();
 				wPointer = GameObject.Find ("PointerParent").GetComponent<Transform> ();
-				l.wTrans = wPointer;
+				rollCtrl.wTrans = wPointer;
 				
 
 		}
@@ -79,13 +79,13 @@ public class FreeLuckyRoll : MonoBehaviour
 						
 						// Moves the control forward by one step per frame. Its isTurn turns true
 						// once the pointer stops.
-						l.startTurn (); 
+						rollCtrl.startTurn (); 
 
 
 						wCircle.FindChild ("yellow").gameObject.SetActive (true);
 						wLight.gameObject.SetActive (false);
 
-						if (l.isTurn) {
+						if (rollCtrl.isTurn) {
 								wCircle.FindChild ("PrizeNotice").gameObject.SetActive (true);
 								wCircle.FindChild ("yellow").gameObject.SetActive (false);
 								wPrize.gameObject.SetActive (true);
@@ -97,9 +97,9 @@ public class FreeLuckyRoll : MonoBehaviour
 										wCircle.FindChild ("PrizeNotice").gameObject.SetActive (false);
 										wPointer.eulerAngles = new Vector3 (0, 0, 0);
 										endTimer = 0;
-										l.curAngle = 0;
-										l.allAngle = 0;
-										l.isTurn = false;
+										rollCtrl.curAngle = 0;
+										rollCtrl.allAngle = 0;
+										rollCtrl.isTurn = false;
 										isTurn = true;
 
 								}
