@@ -36,10 +36,10 @@ namespace gotye
             // Any nonzero value counts as true, so "2" also means approval is needed.
             group.NeedAuthentication = int.Parse (json ["needAuthentication"].str) == 0 ? false : true;
 
-            GotyeJsonData onwerJsonData = new GotyeJsonData();
-            onwerJsonData.setValue("id", json["ownerId"].str);
+            GotyeJsonData ownerJsonData = new GotyeJsonData();
+            ownerJsonData.setValue("id", json["ownerId"].str);
             
-            GotyeUser owner = GotyeUser.createUserJson(onwerJsonData);
+            GotyeUser owner = GotyeUser.createUserJson(ownerJsonData);
             owner.IsOnline = true; 
             group.Owner = owner;
 
