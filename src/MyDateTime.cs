@@ -10,7 +10,7 @@ public class MyDateTime : MonoBehaviour
 		/// </summary>
 		public static void PrintTime ()
 		{
-				string TimeMssage = DateTime.Now.Second.ToString () + "--" + DateTime.Now.Millisecond.ToString () + "  -------------------  PrintTime";
-				Debug.LogError (TimeMssage);
+				string timeMessage = DateTime.Now.Second.ToString () + "--" + DateTime.Now.Millisecond.ToString () + "  -------------------  PrintTime";
+				Debug.LogError (timeMessage);
 		}
 }

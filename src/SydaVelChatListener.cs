@@ -23,7 +23,7 @@ public class SydaVelChatListener : ChatListener, GotyeListener
 	{
         // Starts the media download for every received message; playback happens in
         // onDownloadMediaInMessage, and the returned status is not checked here.
-        GotyeStatusCode key = api.DownloadMediaInMessage(message);
+        api.DownloadMediaInMessage(message);
         Debug.LogError("ChatListener:onReceiveMessage=" + message.Id);
 	}
 
@@ -66,8 +66,8 @@ public class SydaVelChatListener : ChatListener, GotyeListener
             int key = api.SendMessage(SydaVelManager.gotyeMessage);
             Debug.LogError("Manager:OnSendMessageClick=" + key);
 
-            GotyeStatusCode codeCode = api.PlayMessage(message);
-            Debug.LogError("Manager:OnSendMessageClick=" + codeCode);
+            GotyeStatusCode playCode = api.PlayMessage(message);
+            Debug.LogError("Manager:OnSendMessageClick=" + playCode);
         }
 
         // Always runs, success or not, so the script layer leaves the talking state on every stop.

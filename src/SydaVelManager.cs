@@ -128,7 +128,6 @@ public class SydaVelManager : MonoBehaviour
 	//离开游戏组
 	public void LeaveGroup()
 	{
-		GotyeUser owner = api.GetLoginUser ();
 		if (gotyeGroup != null) {
 			GotyeStatusCode ret = api.LeaveGroup (gotyeGroup);
 			Debug.LogError ("Manager:LeaveGroup=" + ret.ToString ());

@@ -157,7 +157,6 @@ public class XiaLuoControl : MonoBehaviour
 					for (int i = 0; i < 9; i++) {
 						for (int j = 0; j < Obj_Long; j++) {
 							GameObject ThisObj = Obj_f_1 [i] [j];
-							float thisPosy = Obj_f_1 [i][j].transform.localPosition.y;
 							if (ThisObj.name == Tar [i]) {
 								Obj_f_11.Add (ThisObj);
 								Obj_f_12.Add (j);
