@@ -11,503 +11,503 @@ namespace DouDiZhu {
 				CardTypeResult [k].Reset ();
 			}
 			// One slot past the largest hand, so the run scans can read beyond the last card.
-			byte[] array = GameDataBase.CreateByteBuffer ((int)CCMDGame.MAX_COUNT + 1, 0);
-			byte[] array2 = GameDataBase.CreateByteBuffer ((int)CCMDGame.MAX_COUNT, 0);
-			GameDataBase.CopyMemory (ref array2, ref cbHandCardData, (byte)cbHandCardCount, 0, 0);
-			this.SortCardList (array2, cbHandCardCount, CCMDGame.ST_ORDER);
-			GameDataBase.CopyMemory (ref array, ref array2, (byte)cbHandCardCount, 0, 0);
-			for (byte b = 0; b < cbHandCardCount; b += 1) {
-				byte cbCardTypeCount = CardTypeResult [(int)CCMDGame.CT_SINGLE].cbCardTypeCount;
-				CardTypeResult [(int)CCMDGame.CT_SINGLE].cbCardType = CCMDGame.CT_SINGLE;
-				CardTypeResult [(int)CCMDGame.CT_SINGLE].cbCardData [(int)cbCardTypeCount] [0] = array [(int)b];
-				CardTypeResult [(int)CCMDGame.CT_SINGLE].cbEachHandCardCount [(int)cbCardTypeCount] = 1;
-				CardTypeResult [(int)CCMDGame.CT_SINGLE].cbCardTypeCount += 1;
-				if (CardTypeResult [(int)CCMDGame.CT_SINGLE].cbCardTypeCount >= CCMDGame.MAX_TYPE_COUNT) {
+			byte[] cbTmpCardData = GameDataBase.CreateByteBuffer (CCMDGame.MAX_COUNT + 1, 0);
+			byte[] cbSortedCardData = GameDataBase.CreateByteBuffer (CCMDGame.MAX_COUNT, 0);
+			GameDataBase.CopyMemory (ref cbSortedCardData, ref cbHandCardData, cbHandCardCount, 0, 0);
+			this.SortCardList (cbSortedCardData, cbHandCardCount, CCMDGame.ST_ORDER);
+			GameDataBase.CopyMemory (ref cbTmpCardData, ref cbSortedCardData, cbHandCardCount, 0, 0);
+			for (byte cbIndex = 0; cbIndex < cbHandCardCount; cbIndex += 1) {
+				byte cbCardTypeCount = CardTypeResult [CCMDGame.CT_SINGLE].cbCardTypeCount;
+				CardTypeResult [CCMDGame.CT_SINGLE].cbCardType = CCMDGame.CT_SINGLE;
+				CardTypeResult [CCMDGame.CT_SINGLE].cbCardData [cbCardTypeCount] [0] = cbTmpCardData [cbIndex];
+				CardTypeResult [CCMDGame.CT_SINGLE].cbEachHandCardCount [cbCardTypeCount] = 1;
+				CardTypeResult [CCMDGame.CT_SINGLE].cbCardTypeCount += 1;
+				if (CardTypeResult [CCMDGame.CT_SINGLE].cbCardTypeCount >= CCMDGame.MAX_TYPE_COUNT) {
 					Debug.LogError ("ASSERT");
 				}
 			}
-			byte[] array3 = GameDataBase.CreateByteBuffer ((int)CCMDGame.MAX_COUNT, 0);
-			byte b2 = 0;
-			this.GetAllDoubleCard (array, cbHandCardCount, array3, ref b2);
-			for (byte b3 = 0; b3 < b2; b3 += 2) {
-				byte cbCardTypeCount2 = CardTypeResult [(int)CCMDGame.CT_DOUBLE].cbCardTypeCount;
-				CardTypeResult [(int)CCMDGame.CT_DOUBLE].cbCardType = CCMDGame.CT_DOUBLE;
-				CardTypeResult [(int)CCMDGame.CT_DOUBLE].cbCardData [(int)cbCardTypeCount2] [0] = array3 [(int)b3];
-				CardTypeResult [(int)CCMDGame.CT_DOUBLE].cbCardData [(int)cbCardTypeCount2] [1] = array3 [(int)b3 + 1];
-				CardTypeResult [(int)CCMDGame.CT_DOUBLE].cbEachHandCardCount [(int)cbCardTypeCount2] = 2;
-				CardTypeResult [(int)CCMDGame.CT_DOUBLE].cbCardTypeCount += 1;
-				if (CardTypeResult [(int)CCMDGame.CT_DOUBLE].cbCardTypeCount >= CCMDGame.MAX_TYPE_COUNT) {
+			byte[] cbDoubleCardData = GameDataBase.CreateByteBuffer (CCMDGame.MAX_COUNT, 0);
+			byte cbDoubleCardCount = 0;
+			this.GetAllDoubleCard (cbTmpCardData, cbHandCardCount, cbDoubleCardData, ref cbDoubleCardCount);
+			for (byte cbDoubleIndex = 0; cbDoubleIndex < cbDoubleCardCount; cbDoubleIndex += 2) {
+				byte cbCardTypeCount = CardTypeResult [CCMDGame.CT_DOUBLE].cbCardTypeCount;
+				CardTypeResult [CCMDGame.CT_DOUBLE].cbCardType = CCMDGame.CT_DOUBLE;
+				CardTypeResult [CCMDGame.CT_DOUBLE].cbCardData [cbCardTypeCount] [0] = cbDoubleCardData [cbDoubleIndex];
+				CardTypeResult [CCMDGame.CT_DOUBLE].cbCardData [cbCardTypeCount] [1] = cbDoubleCardData [cbDoubleIndex + 1];
+				CardTypeResult [CCMDGame.CT_DOUBLE].cbEachHandCardCount [cbCardTypeCount] = 2;
+				CardTypeResult [CCMDGame.CT_DOUBLE].cbCardTypeCount += 1;
+				if (CardTypeResult [CCMDGame.CT_DOUBLE].cbCardTypeCount >= CCMDGame.MAX_TYPE_COUNT) {
 					Debug.LogError ("ASSERT");
 				}
 			}
-			byte[] array4 = GameDataBase.CreateByteBuffer ((int)CCMDGame.MAX_COUNT, 0);
-			byte b4 = 0;
-			this.GetAllThreeCard (array, cbHandCardCount, array4, ref b4);
-			for (byte b5 = 0; b5 < b4; b5 += 3) {
-				byte cbCardTypeCount3 = CardTypeResult [(int)CCMDGame.CT_THREE].cbCardTypeCount;
-				CardTypeResult [(int)CCMDGame.CT_THREE].cbCardType = CCMDGame.CT_THREE;
-				CardTypeResult [(int)CCMDGame.CT_THREE].cbCardData [(int)cbCardTypeCount3] [0] = array4 [(int)b5];
-				CardTypeResult [(int)CCMDGame.CT_THREE].cbCardData [(int)cbCardTypeCount3] [1] = array4 [(int)b5 + 1];
-				CardTypeResult [(int)CCMDGame.CT_THREE].cbCardData [(int)cbCardTypeCount3] [2] = array4 [(int)b5 + 2];
-				CardTypeResult [(int)CCMDGame.CT_THREE].cbEachHandCardCount [(int)cbCardTypeCount3] = 3;
-				CardTypeResult [(int)CCMDGame.CT_THREE].cbCardTypeCount += 1;
-				if (CardTypeResult [(int)CCMDGame.CT_THREE].cbCardTypeCount >= CCMDGame.MAX_TYPE_COUNT) {
+			byte[] cbThreeCardData = GameDataBase.CreateByteBuffer (CCMDGame.MAX_COUNT, 0);
+			byte cbThreeCardCount = 0;
+			this.GetAllThreeCard (cbTmpCardData, cbHandCardCount, cbThreeCardData, ref cbThreeCardCount);
+			for (byte cbThreeIndex = 0; cbThreeIndex < cbThreeCardCount; cbThreeIndex += 3) {
+				byte cbCardTypeCount = CardTypeResult [CCMDGame.CT_THREE].cbCardTypeCount;
+				CardTypeResult [CCMDGame.CT_THREE].cbCardType = CCMDGame.CT_THREE;
+				CardTypeResult [CCMDGame.CT_THREE].cbCardData [cbCardTypeCount] [0] = cbThreeCardData [cbThreeIndex];
+				CardTypeResult [CCMDGame.CT_THREE].cbCardData [cbCardTypeCount] [1] = cbThreeCardData [cbThreeIndex + 1];
+				CardTypeResult [CCMDGame.CT_THREE].cbCardData [cbCardTypeCount] [2] = cbThreeCardData [cbThreeIndex + 2];
+				CardTypeResult [CCMDGame.CT_THREE].cbEachHandCardCount [cbCardTypeCount] = 3;
+				CardTypeResult [CCMDGame.CT_THREE].cbCardTypeCount += 1;
+				if (CardTypeResult [CCMDGame.CT_THREE].cbCardTypeCount >= CCMDGame.MAX_TYPE_COUNT) {
 					Debug.LogError ("ASSERT");
 				}
 			}
-			byte[] array5 = GameDataBase.CreateByteBuffer ((int)CCMDGame.MAX_COUNT, 0);
-			byte b6 = 0;
+			byte[] cbBombCardData = GameDataBase.CreateByteBuffer (CCMDGame.MAX_COUNT, 0);
+			byte cbBombCardCount = 0;
 			// When the first two sorted cards are 79 and 78, that pair is stored as a two-card
 			// bomb and kept out of the four-of-a-kind search.
-			if (cbHandCardCount >= 2 && array [0] == 79 && array [1] == 78) {
-				byte[] array6 = GameDataBase.CreateByteBuffer ((int)(cbHandCardCount - 2), 0);
-				GameDataBase.CopyMemory (ref array6, ref array, (byte)(cbHandCardCount - 2), 2, 0);
-				byte cbCardTypeCount4 = CardTypeResult [(int)CCMDGame.CT_BOMB_CARD].cbCardTypeCount;
-				CardTypeResult [(int)CCMDGame.CT_BOMB_CARD].cbCardType = CCMDGame.CT_BOMB_CARD;
-				CardTypeResult [(int)CCMDGame.CT_BOMB_CARD].cbCardData [(int)cbCardTypeCount4] [0] = array [0];
-				CardTypeResult [(int)CCMDGame.CT_BOMB_CARD].cbCardData [(int)cbCardTypeCount4] [1] = array [1];
-				CardTypeResult [(int)CCMDGame.CT_BOMB_CARD].cbEachHandCardCount [(int)cbCardTypeCount4] = 2;
-				CardTypeResult [(int)CCMDGame.CT_BOMB_CARD].cbCardTypeCount += 1;
-				this.GetAllBomCard (array6, (byte)(cbHandCardCount - 2), array5, ref b6);
+			if (cbHandCardCount >= 2 && cbTmpCardData [0] == 79 && cbTmpCardData [1] == 78) {
+				byte[] cbNoJokerCardData = GameDataBase.CreateByteBuffer (cbHandCardCount - 2, 0);
+				GameDataBase.CopyMemory (ref cbNoJokerCardData, ref cbTmpCardData, (byte)(cbHandCardCount - 2), 2, 0);
+				byte cbCardTypeCount = CardTypeResult [CCMDGame.CT_BOMB_CARD].cbCardTypeCount;
+				CardTypeResult [CCMDGame.CT_BOMB_CARD].cbCardType = CCMDGame.CT_BOMB_CARD;
+				CardTypeResult [CCMDGame.CT_BOMB_CARD].cbCardData [cbCardTypeCount] [0] = cbTmpCardData [0];
+				CardTypeResult [CCMDGame.CT_BOMB_CARD].cbCardData [cbCardTypeCount] [1] = cbTmpCardData [1];
+				CardTypeResult [CCMDGame.CT_BOMB_CARD].cbEachHandCardCount [cbCardTypeCount] = 2;
+				CardTypeResult [CCMDGame.CT_BOMB_CARD].cbCardTypeCount += 1;
+				this.GetAllBomCard (cbNoJokerCardData, (byte)(cbHandCardCount - 2), cbBombCardData, ref cbBombCardCount);
 			} else {
-				this.GetAllBomCard (array, cbHandCardCount, array5, ref b6);
+				this.GetAllBomCard (cbTmpCardData, cbHandCardCount, cbBombCardData, ref cbBombCardCount);
 			}
-			for (byte b7 = 0; b7 < b6; b7 += 4) {
-				byte cbCardTypeCount5 = CardTypeResult [(int)CCMDGame.CT_BOMB_CARD].cbCardTypeCount;
-				CardTypeResult [(int)CCMDGame.CT_BOMB_CARD].cbCardType = CCMDGame.CT_BOMB_CARD;
-				CardTypeResult [(int)CCMDGame.CT_BOMB_CARD].cbCardData [(int)cbCardTypeCount5] [0] = array5 [(int)b7];
-				CardTypeResult [(int)CCMDGame.CT_BOMB_CARD].cbCardData [(int)cbCardTypeCount5] [1] = array5 [(int)b7 + 1];
-				CardTypeResult [(int)CCMDGame.CT_BOMB_CARD].cbCardData [(int)cbCardTypeCount5] [2] = array5 [(int)b7 + 2];
-				CardTypeResult [(int)CCMDGame.CT_BOMB_CARD].cbCardData [(int)cbCardTypeCount5] [3] = array5 [(int)b7 + 3];
-				CardTypeResult [(int)CCMDGame.CT_BOMB_CARD].cbEachHandCardCount [(int)cbCardTypeCount5] = 4;
-				CardTypeResult [(int)CCMDGame.CT_BOMB_CARD].cbCardTypeCount += 1;
-				if (CardTypeResult [(int)CCMDGame.CT_BOMB_CARD].cbCardTypeCount >= CCMDGame.MAX_TYPE_COUNT) {
+			for (byte cbBombIndex = 0; cbBombIndex < cbBombCardCount; cbBombIndex += 4) {
+				byte cbCardTypeCount = CardTypeResult [CCMDGame.CT_BOMB_CARD].cbCardTypeCount;
+				CardTypeResult [CCMDGame.CT_BOMB_CARD].cbCardType = CCMDGame.CT_BOMB_CARD;
+				CardTypeResult [CCMDGame.CT_BOMB_CARD].cbCardData [cbCardTypeCount] [0] = cbBombCardData [cbBombIndex];
+				CardTypeResult [CCMDGame.CT_BOMB_CARD].cbCardData [cbCardTypeCount] [1] = cbBombCardData [cbBombIndex + 1];
+				CardTypeResult [CCMDGame.CT_BOMB_CARD].cbCardData [cbCardTypeCount] [2] = cbBombCardData [cbBombIndex + 2];
+				CardTypeResult [CCMDGame.CT_BOMB_CARD].cbCardData [cbCardTypeCount] [3] = cbBombCardData [cbBombIndex + 3];
+				CardTypeResult [CCMDGame.CT_BOMB_CARD].cbEachHandCardCount [cbCardTypeCount] = 4;
+				CardTypeResult [CCMDGame.CT_BOMB_CARD].cbCardTypeCount += 1;
+				if (CardTypeResult [CCMDGame.CT_BOMB_CARD].cbCardTypeCount >= CCMDGame.MAX_TYPE_COUNT) {
 					Debug.LogError ("ASSERT");
 				}
 			}
 			// Every search below works on a fresh sorted copy, because the run searches remove
 			// cards from the array.
-			GameDataBase.CopyMemory (ref array, ref array2, (byte)cbHandCardCount, 0, 0);
-			byte b8 = 0;
+			GameDataBase.CopyMemory (ref cbTmpCardData, ref cbSortedCardData, cbHandCardCount, 0, 0);
+			byte cbLineStart = 0;
 			// Straights and runs start after the leading cards whose logic value is 15 or more. If
 			// every card is that high, the start stays at 0.
-			for (byte b9 = 0; b9 < cbHandCardCount; b9 += 1) {
-				if (this.GetCardLogicValue (array [(int)b9]) < 15) {
-					b8 = b9;
+			for (byte cbIndex = 0; cbIndex < cbHandCardCount; cbIndex += 1) {
+				if (this.GetCardLogicValue (cbTmpCardData [cbIndex]) < 15) {
+					cbLineStart = cbIndex;
 					break;
 				}
 			}
 			// One straight is held here, so a run must not exceed 12 cards.
-			byte[] array7 = GameDataBase.CreateByteBuffer (12, 0);
-			byte b10 = 1;
-			byte b11 = cbHandCardCount;
-			bool flag = true;
-			while ((int)b11 >= 5 && flag) {
-				b10 = 1;
-				flag = false;
-				byte b12 = array [(int)b8];
-				array7 [(int)(b10 - 1)] = array [(int)b8];
-				for (byte b13 = (byte)(b8 + 1); b13 < b11; b13 += 1) {
-					byte b14 = array [(int)b13];
+			byte[] cbLineCardData = GameDataBase.CreateByteBuffer (12, 0);
+			byte cbLineCardCount = 1;
+			byte cbLineLeftCount = cbHandCardCount;
+			bool bSearchLine = true;
+			while (cbLineLeftCount >= 5 && bSearchLine) {
+				cbLineCardCount = 1;
+				bSearchLine = false;
+				byte cbLastCard = cbTmpCardData [cbLineStart];
+				cbLineCardData [cbLineCardCount - 1] = cbTmpCardData [cbLineStart];
+				for (byte cbIndex = (byte)(cbLineStart + 1); cbIndex < cbLineLeftCount; cbIndex += 1) {
+					byte cbCard = cbTmpCardData [cbIndex];
 					// Cards of equal face value are skipped rather than breaking the run, so a
 					// pair inside a straight adds one card. A gap restarts the run if it is
 					// shorter than five, otherwise the scan stops.
-					if ((int)this.GetCardLogicValue (b12) - (int)this.GetCardLogicValue (b14) != 1 && this.GetCardValue (b12) != this.GetCardValue (b14)) {
-						b12 = array [(int)b13];
-						if (b10 < 5) {
-							b10 = 1;
-							array7 [(int)(b10 - 1)] = array [(int)b13];
+					if (this.GetCardLogicValue (cbLastCard) - this.GetCardLogicValue (cbCard) != 1 && this.GetCardValue (cbLastCard) != this.GetCardValue (cbCard)) {
+						cbLastCard = cbTmpCardData [cbIndex];
+						if (cbLineCardCount < 5) {
+							cbLineCardCount = 1;
+							cbLineCardData [cbLineCardCount - 1] = cbTmpCardData [cbIndex];
 							continue;
 						}
 						break;
 					} else {
-						if (this.GetCardValue (b12) != this.GetCardValue (b14)) {
-							b12 = b14;
-							array7 [(int)b10] = b14;
-							b10 += 1;
+						if (this.GetCardValue (cbLastCard) != this.GetCardValue (cbCard)) {
+							cbLastCard = cbCard;
+							cbLineCardData [cbLineCardCount] = cbCard;
+							cbLineCardCount += 1;
 						}
 					}
 				}
-				if (b10 >= 5) {
-					byte b15;
+				if (cbLineCardCount >= 5) {
+					byte cbCardTypeCount;
 					// Emits every window of five or more that ends at the run's last card. A
 					// seven-card run gives lengths 7, 6 and 5 from offsets 0, 1 and 2.
-					for (byte b16 = 0; b10 - b16 >= 5; b16 += 1) {
-						b15 = CardTypeResult [(int)CCMDGame.CT_SINGLE_LINE].cbCardTypeCount;
-						byte b17 = (byte)(b10 - b16);
-						CardTypeResult [(int)CCMDGame.CT_SINGLE_LINE].cbCardType = CCMDGame.CT_SINGLE_LINE;
-						byte[] array8 = GameDataBase.CreateByteBuffer ((int)b17, 0);
-						GameDataBase.CopyMemory (ref array8, ref array7, (byte)b17, b16, 0);
-						GameDataBase.CopyMemory (ref CardTypeResult [(int)CCMDGame.CT_SINGLE_LINE].cbCardData [(int)b15], ref array8, (byte)b17, 0, 0);
-						CardTypeResult [(int)CCMDGame.CT_SINGLE_LINE].cbEachHandCardCount [(int)b15] = b17;
-						CardTypeResult [(int)CCMDGame.CT_SINGLE_LINE].cbCardTypeCount += 1;
-						if (CardTypeResult [(int)CCMDGame.CT_SINGLE_LINE].cbCardTypeCount >= CCMDGame.MAX_TYPE_COUNT) {
+					for (byte cbOffset = 0; cbLineCardCount - cbOffset >= 5; cbOffset += 1) {
+						cbCardTypeCount = CardTypeResult [CCMDGame.CT_SINGLE_LINE].cbCardTypeCount;
+						byte cbWindowCount = (byte)(cbLineCardCount - cbOffset);
+						CardTypeResult [CCMDGame.CT_SINGLE_LINE].cbCardType = CCMDGame.CT_SINGLE_LINE;
+						byte[] cbWindowCardData = GameDataBase.CreateByteBuffer (cbWindowCount, 0);
+						GameDataBase.CopyMemory (ref cbWindowCardData, ref cbLineCardData, cbWindowCount, cbOffset, 0);
+						GameDataBase.CopyMemory (ref CardTypeResult [CCMDGame.CT_SINGLE_LINE].cbCardData [cbCardTypeCount], ref cbWindowCardData, cbWindowCount, 0, 0);
+						CardTypeResult [CCMDGame.CT_SINGLE_LINE].cbEachHandCardCount [cbCardTypeCount] = cbWindowCount;
+						CardTypeResult [CCMDGame.CT_SINGLE_LINE].cbCardTypeCount += 1;
+						if (CardTypeResult [CCMDGame.CT_SINGLE_LINE].cbCardTypeCount >= CCMDGame.MAX_TYPE_COUNT) {
 							Debug.LogError ("ASSERT");
 						}
 					}
 					// Emits the shorter windows that start at the run's first card. For seven
 					// cards these are lengths 6 and 5, so the run yields five straights in all.
-					for (byte b18 = 1; b10 - b18 >= 5; b18 += 1) {
-						b15 = CardTypeResult [(int)CCMDGame.CT_SINGLE_LINE].cbCardTypeCount;
-						byte b19 = (byte)(b10 - b18);
-						CardTypeResult [(int)CCMDGame.CT_SINGLE_LINE].cbCardType = CCMDGame.CT_SINGLE_LINE;
-						GameDataBase.CopyMemory (ref CardTypeResult [(int)CCMDGame.CT_SINGLE_LINE].cbCardData [(int)b15], ref array7, (byte)b19, 0, 0);
-						CardTypeResult [(int)CCMDGame.CT_SINGLE_LINE].cbEachHandCardCount [(int)b15] = b19;
-						CardTypeResult [(int)CCMDGame.CT_SINGLE_LINE].cbCardTypeCount += 1;
-						if (CardTypeResult [(int)CCMDGame.CT_SINGLE_LINE].cbCardTypeCount >= CCMDGame.MAX_TYPE_COUNT) {
+					for (byte cbDropCount = 1; cbLineCardCount - cbDropCount >= 5; cbDropCount += 1) {
+						cbCardTypeCount = CardTypeResult [CCMDGame.CT_SINGLE_LINE].cbCardTypeCount;
+						byte cbWindowCount = (byte)(cbLineCardCount - cbDropCount);
+						CardTypeResult [CCMDGame.CT_SINGLE_LINE].cbCardType = CCMDGame.CT_SINGLE_LINE;
+						GameDataBase.CopyMemory (ref CardTypeResult [CCMDGame.CT_SINGLE_LINE].cbCardData [cbCardTypeCount], ref cbLineCardData, cbWindowCount, 0, 0);
+						CardTypeResult [CCMDGame.CT_SINGLE_LINE].cbEachHandCardCount [cbCardTypeCount] = cbWindowCount;
+						CardTypeResult [CCMDGame.CT_SINGLE_LINE].cbCardTypeCount += 1;
+						if (CardTypeResult [CCMDGame.CT_SINGLE_LINE].cbCardTypeCount >= CCMDGame.MAX_TYPE_COUNT) {
 							Debug.LogError ("ASSERT");
 						}
 					}
-					this.RemoveCard (array7, (byte)b10, array, b11);
-					b11 -= b10;
-					flag = true;
+					this.RemoveCard (cbLineCardData, cbLineCardCount, cbTmpCardData, cbLineLeftCount);
+					cbLineLeftCount -= cbLineCardCount;
+					bSearchLine = true;
 				}
 			}
-			GameDataBase.CopyMemory (ref array, ref array2, (byte)cbHandCardCount, 0, 0);
-			byte b20 = 0;
-			for (byte b21 = 0; b21 < cbHandCardCount; b21 += 1) {
-				if (this.GetCardLogicValue (array [(int)b21]) < 15) {
-					b20 = b21;
+			GameDataBase.CopyMemory (ref cbTmpCardData, ref cbSortedCardData, cbHandCardCount, 0, 0);
+			byte cbDoubleLineStart = 0;
+			for (byte cbIndex = 0; cbIndex < cbHandCardCount; cbIndex += 1) {
+				if (this.GetCardLogicValue (cbTmpCardData [cbIndex]) < 15) {
+					cbDoubleLineStart = cbIndex;
 					break;
 				}
 			}
-			byte b22 = (byte)(cbHandCardCount - b20);
-			bool flag2 = true;
-			byte b23 = 0;
-			byte[] array9 = GameDataBase.CreateByteBuffer (24, 0);
-			while ((int)b22 >= 6 && flag2) {
-				byte b24 = array [(int)b20];
-				byte b25 = 1;
-				b23 = 0;
-				flag2 = false;
-				for (byte b26 = (byte)(b20 + 1); b26 < b22 + b20; b26 += 1) {
+			byte cbDoubleLineLeftCount = (byte)(cbHandCardCount - cbDoubleLineStart);
+			bool bSearchDoubleLine = true;
+			byte cbDoubleLineCardCount = 0;
+			byte[] cbDoubleLineCardData = GameDataBase.CreateByteBuffer (24, 0);
+			while (cbDoubleLineLeftCount >= 6 && bSearchDoubleLine) {
+				byte cbGroupCard = cbTmpCardData [cbDoubleLineStart];
+				byte cbSameCount = 1;
+				cbDoubleLineCardCount = 0;
+				bSearchDoubleLine = false;
+				for (byte cbIndex = (byte)(cbDoubleLineStart + 1); cbIndex < cbDoubleLineLeftCount + cbDoubleLineStart; cbIndex += 1) {
 					// Counts how many cards share the current logic value. The hand is sorted, so
 					// equal values sit next to each other.
-					while ((int)this.GetCardLogicValue (b24) == (int)this.GetCardLogicValue (array [(int)b26]) && b26 < b22 + b20) {
-						b25 += 1;
-						b26 += 1;
+					while (this.GetCardLogicValue (cbGroupCard) == this.GetCardLogicValue (cbTmpCardData [cbIndex]) && cbIndex < cbDoubleLineLeftCount + cbDoubleLineStart) {
+						cbSameCount += 1;
+						cbIndex += 1;
 					}
-					byte b27 = 0;
-					if (b23 > 0) {
-						b27 = this.GetCardLogicValue (array9 [(int)(b23 - 1)]);
+					byte cbLastValue = 0;
+					if (cbDoubleLineCardCount > 0) {
+						cbLastValue = this.GetCardLogicValue (cbDoubleLineCardData [cbDoubleLineCardCount - 1]);
 					}
 					// A run breaks when this group holds fewer than two cards or is not one rank
 					// below the last pair taken. A run of at least six cards already collected
 					// ends the pass; otherwise the run restarts, and a pair that broke only on
 					// rank is rewound so it can open the new run.
-					if ((b25 < 2 || (b23 > 0 && (int)b27 - (int)this.GetCardLogicValue (b24) != 1)) && b26 <= b22 + b20) {
-						if (b23 >= 6) {
+					if ((cbSameCount < 2 || (cbDoubleLineCardCount > 0 && cbLastValue - this.GetCardLogicValue (cbGroupCard) != 1)) && cbIndex <= cbDoubleLineLeftCount + cbDoubleLineStart) {
+						if (cbDoubleLineCardCount >= 6) {
 							break;
 						}
-						if (b25 >= 2) {
-							b26 -= b25;
+						if (cbSameCount >= 2) {
+							cbIndex -= cbSameCount;
 						}
-						b23 = 0;
-					} else if (b25 >= 2) {
+						cbDoubleLineCardCount = 0;
+					} else if (cbSameCount >= 2) {
 						// Only the first two cards of a larger group join the pair run, so a
 						// triple gives one pair to it.
-						array9 [(int)b23] = array [(int)(b26 - b25)];
-						array9 [(int)(b23 + 1)] = array [(int)(b26 - b25 + 1)];
-						b23 += 2;
+						cbDoubleLineCardData [cbDoubleLineCardCount] = cbTmpCardData [cbIndex - cbSameCount];
+						cbDoubleLineCardData [cbDoubleLineCardCount + 1] = cbTmpCardData [cbIndex - cbSameCount + 1];
+						cbDoubleLineCardCount += 2;
 						// The pair at the very end of the range is appended here because the loop
 						// would stop before grouping it.
-						if ((int)b26 == (int)(b22 + b20 - 2) && (int)this.GetCardLogicValue (b24) - (int)this.GetCardLogicValue (array [(int)b26]) == 1 && (int)this.GetCardLogicValue (array [(int)b26]) == (int)this.GetCardLogicValue (array [(int)(b26 + 1)])) {
-							array9 [(int)b23] = array [(int)b26];
-							array9 [(int)(b23 + 1)] = array [(int)(b26 + 1)];
-							b23 += 2;
+						if (cbIndex == cbDoubleLineLeftCount + cbDoubleLineStart - 2 && this.GetCardLogicValue (cbGroupCard) - this.GetCardLogicValue (cbTmpCardData [cbIndex]) == 1 && this.GetCardLogicValue (cbTmpCardData [cbIndex]) == this.GetCardLogicValue (cbTmpCardData [cbIndex + 1])) {
+							cbDoubleLineCardData [cbDoubleLineCardCount] = cbTmpCardData [cbIndex];
+							cbDoubleLineCardData [cbDoubleLineCardCount + 1] = cbTmpCardData [cbIndex + 1];
+							cbDoubleLineCardCount += 2;
 							break;
 						}
 					}
-					b24 = array [(int)b26];
-					b25 = 1;
+					cbGroupCard = cbTmpCardData [cbIndex];
+					cbSameCount = 1;
 				}
-				if (b23 >= 6) {
-					byte cbCardTypeCount6 = CardTypeResult [(int)CCMDGame.CT_DOUBLE_LINE].cbCardTypeCount;
-					CardTypeResult [(int)CCMDGame.CT_DOUBLE_LINE].cbCardType = CCMDGame.CT_DOUBLE_LINE;
-					GameDataBase.CopyMemory (ref CardTypeResult [(int)CCMDGame.CT_DOUBLE_LINE].cbCardData [(int)cbCardTypeCount6], ref array9, (byte)b23, 0, 0);
-					CardTypeResult [(int)CCMDGame.CT_DOUBLE_LINE].cbEachHandCardCount [(int)cbCardTypeCount6] = b23;
-					CardTypeResult [(int)CCMDGame.CT_DOUBLE_LINE].cbCardTypeCount += 1;
-					if (CardTypeResult [(int)CCMDGame.CT_DOUBLE_LINE].cbCardTypeCount >= CCMDGame.MAX_TYPE_COUNT) {
+				if (cbDoubleLineCardCount >= 6) {
+					byte cbCardTypeCount = CardTypeResult [CCMDGame.CT_DOUBLE_LINE].cbCardTypeCount;
+					CardTypeResult [CCMDGame.CT_DOUBLE_LINE].cbCardType = CCMDGame.CT_DOUBLE_LINE;
+					GameDataBase.CopyMemory (ref CardTypeResult [CCMDGame.CT_DOUBLE_LINE].cbCardData [cbCardTypeCount], ref cbDoubleLineCardData, cbDoubleLineCardCount, 0, 0);
+					CardTypeResult [CCMDGame.CT_DOUBLE_LINE].cbEachHandCardCount [cbCardTypeCount] = cbDoubleLineCardCount;
+					CardTypeResult [CCMDGame.CT_DOUBLE_LINE].cbCardTypeCount += 1;
+					if (CardTypeResult [CCMDGame.CT_DOUBLE_LINE].cbCardTypeCount >= CCMDGame.MAX_TYPE_COUNT) {
 						Debug.LogError ("ASSERT");
 					}
 					// The run just recorded is removed and the pass repeats. Each pass records one
 					// whole run and none of its shorter sub-runs.
-					this.RemoveCard (array9, b23, array, (byte)(b20 + b22));
-					flag2 = true;
-					b22 -= b23;
+					this.RemoveCard (cbDoubleLineCardData, cbDoubleLineCardCount, cbTmpCardData, (byte)(cbDoubleLineStart + cbDoubleLineLeftCount));
+					bSearchDoubleLine = true;
+					cbDoubleLineLeftCount -= cbDoubleLineCardCount;
 				}
 			}
-			GameDataBase.CopyMemory (ref array, ref array2, (byte)cbHandCardCount, 0, 0);
-			byte b28 = 0;
-			for (byte b29 = 0; b29 < cbHandCardCount; b29 += 1) {
-				if (this.GetCardLogicValue (array [(int)b29]) < 15) {
-					b28 = b29;
+			GameDataBase.CopyMemory (ref cbTmpCardData, ref cbSortedCardData, cbHandCardCount, 0, 0);
+			byte cbThreeLineStart = 0;
+			for (byte cbIndex = 0; cbIndex < cbHandCardCount; cbIndex += 1) {
+				if (this.GetCardLogicValue (cbTmpCardData [cbIndex]) < 15) {
+					cbThreeLineStart = cbIndex;
 					break;
 				}
 			}
-			byte b30 = (byte)(cbHandCardCount - b28);
-			bool flag3 = true;
-			byte b31 = 0;
-			byte[] array10 = GameDataBase.CreateByteBuffer (20, 0);
-			while ((int)b30 >= 6 && flag3) {
-				byte b32 = array [(int)b28];
-				byte b33 = 1;
-				b31 = 0;
-				flag3 = false;
-				for (byte b34 = (byte)(b28 + 1); b34 < b30 + b28; b34 += 1) {
-					while ((int)this.GetCardLogicValue (b32) == (int)this.GetCardLogicValue (array [(int)b34]) && b34 < b30 + b28) {
-						b33 += 1;
-						b34 += 1;
+			byte cbThreeLineLeftCount = (byte)(cbHandCardCount - cbThreeLineStart);
+			bool bSearchThreeLine = true;
+			byte cbThreeLineCardCount = 0;
+			byte[] cbThreeLineCardData = GameDataBase.CreateByteBuffer (20, 0);
+			while (cbThreeLineLeftCount >= 6 && bSearchThreeLine) {
+				byte cbGroupCard = cbTmpCardData [cbThreeLineStart];
+				byte cbSameCount = 1;
+				cbThreeLineCardCount = 0;
+				bSearchThreeLine = false;
+				for (byte cbIndex = (byte)(cbThreeLineStart + 1); cbIndex < cbThreeLineLeftCount + cbThreeLineStart; cbIndex += 1) {
+					while (this.GetCardLogicValue (cbGroupCard) == this.GetCardLogicValue (cbTmpCardData [cbIndex]) && cbIndex < cbThreeLineLeftCount + cbThreeLineStart) {
+						cbSameCount += 1;
+						cbIndex += 1;
 					}
-					byte b35 = 0;
-					if (b31 > 0) {
-						b35 = this.GetCardLogicValue (array10 [(int)(b31 - 1)]);
+					byte cbLastValue = 0;
+					if (cbThreeLineCardCount > 0) {
+						cbLastValue = this.GetCardLogicValue (cbThreeLineCardData [cbThreeLineCardCount - 1]);
 					}
-					if ((b33 < 3 || (b31 > 0 && (int)b35 - (int)this.GetCardLogicValue (b32) != 1)) && b34 <= b30 + b28) {
-						if (b31 >= 6) {
+					if ((cbSameCount < 3 || (cbThreeLineCardCount > 0 && cbLastValue - this.GetCardLogicValue (cbGroupCard) != 1)) && cbIndex <= cbThreeLineLeftCount + cbThreeLineStart) {
+						if (cbThreeLineCardCount >= 6) {
 							break;
 						}
-						if (b33 >= 3) {
-							b34 -= b33;
+						if (cbSameCount >= 3) {
+							cbIndex -= cbSameCount;
 						}
-						b31 = 0;
-					} else if (b33 >= 3) {
-						array10 [(int)b31] = array [(int)(b34 - b33)];
-						array10 [(int)(b31 + 1)] = array [(int)(b34 - b33 + 1)];
-						array10 [(int)(b31 + 2)] = array [(int)(b34 - b33 + 2)];
-						b31 += 3;
-						if ((int)b34 == (int)(b30 + b28 - 3) && (int)this.GetCardLogicValue (b32) - (int)this.GetCardLogicValue (array [(int)b34]) == 1 && (int)this.GetCardLogicValue (array [(int)b34]) == (int)this.GetCardLogicValue (array [(int)(b34 + 1)]) && (int)this.GetCardLogicValue (array [(int)b34]) == (int)this.GetCardLogicValue (array [(int)(b34 + 2)])) {
-							array10 [(int)b31] = array [(int)b34];
-							array10 [(int)(b31 + 1)] = array [(int)(b34 + 1)];
-							array10 [(int)(b31 + 2)] = array [(int)(b34 + 2)];
-							b31 += 3;
+						cbThreeLineCardCount = 0;
+					} else if (cbSameCount >= 3) {
+						cbThreeLineCardData [cbThreeLineCardCount] = cbTmpCardData [cbIndex - cbSameCount];
+						cbThreeLineCardData [cbThreeLineCardCount + 1] = cbTmpCardData [cbIndex - cbSameCount + 1];
+						cbThreeLineCardData [cbThreeLineCardCount + 2] = cbTmpCardData [cbIndex - cbSameCount + 2];
+						cbThreeLineCardCount += 3;
+						if (cbIndex == cbThreeLineLeftCount + cbThreeLineStart - 3 && this.GetCardLogicValue (cbGroupCard) - this.GetCardLogicValue (cbTmpCardData [cbIndex]) == 1 && this.GetCardLogicValue (cbTmpCardData [cbIndex]) == this.GetCardLogicValue (cbTmpCardData [cbIndex + 1]) && this.GetCardLogicValue (cbTmpCardData [cbIndex]) == this.GetCardLogicValue (cbTmpCardData [cbIndex + 2])) {
+							cbThreeLineCardData [cbThreeLineCardCount] = cbTmpCardData [cbIndex];
+							cbThreeLineCardData [cbThreeLineCardCount + 1] = cbTmpCardData [cbIndex + 1];
+							cbThreeLineCardData [cbThreeLineCardCount + 2] = cbTmpCardData [cbIndex + 2];
+							cbThreeLineCardCount += 3;
 							break;
 						}
 					}
-					b32 = array [(int)b34];
-					b33 = 1;
+					cbGroupCard = cbTmpCardData [cbIndex];
+					cbSameCount = 1;
 				}
-				if (b31 >= 6) {
-					byte cbCardTypeCount7 = CardTypeResult [(int)CCMDGame.CT_THREE_LINE].cbCardTypeCount;
-					CardTypeResult [(int)CCMDGame.CT_THREE_LINE].cbCardType = CCMDGame.CT_THREE_LINE;
-					GameDataBase.CopyMemory (ref CardTypeResult [(int)CCMDGame.CT_THREE_LINE].cbCardData [(int)cbCardTypeCount7], ref array10, (byte)b31, 0, 0);
-					CardTypeResult [(int)CCMDGame.CT_THREE_LINE].cbEachHandCardCount [(int)cbCardTypeCount7] = b31;
-					CardTypeResult [(int)CCMDGame.CT_THREE_LINE].cbCardTypeCount += 1;
-					if (CardTypeResult [(int)CCMDGame.CT_THREE_LINE].cbCardTypeCount >= CCMDGame.MAX_TYPE_COUNT) {
+				if (cbThreeLineCardCount >= 6) {
+					byte cbCardTypeCount = CardTypeResult [CCMDGame.CT_THREE_LINE].cbCardTypeCount;
+					CardTypeResult [CCMDGame.CT_THREE_LINE].cbCardType = CCMDGame.CT_THREE_LINE;
+					GameDataBase.CopyMemory (ref CardTypeResult [CCMDGame.CT_THREE_LINE].cbCardData [cbCardTypeCount], ref cbThreeLineCardData, cbThreeLineCardCount, 0, 0);
+					CardTypeResult [CCMDGame.CT_THREE_LINE].cbEachHandCardCount [cbCardTypeCount] = cbThreeLineCardCount;
+					CardTypeResult [CCMDGame.CT_THREE_LINE].cbCardTypeCount += 1;
+					if (CardTypeResult [CCMDGame.CT_THREE_LINE].cbCardTypeCount >= CCMDGame.MAX_TYPE_COUNT) {
 						Debug.LogError ("ASSERT");
 					}
-					this.RemoveCard (array10, b31, array, (byte)(b28 + b30));
-					flag3 = true;
-					b30 -= b31;
+					this.RemoveCard (cbThreeLineCardData, cbThreeLineCardCount, cbTmpCardData, (byte)(cbThreeLineStart + cbThreeLineLeftCount));
+					bSearchThreeLine = true;
+					cbThreeLineLeftCount -= cbThreeLineCardCount;
 				}
 			}
-			GameDataBase.CopyMemory (ref array, ref array2, (byte)cbHandCardCount, 0, 0);
-			byte[] array11 = GameDataBase.CreateByteBuffer ((int)CCMDGame.MAX_COUNT, 0);
-			byte b36 = 0;
-			byte[] array12 = GameDataBase.CreateByteBuffer ((int)CCMDGame.MAX_COUNT, 0);
-			byte b37 = 0;
+			GameDataBase.CopyMemory (ref cbTmpCardData, ref cbSortedCardData, cbHandCardCount, 0, 0);
+			byte[] cbTakeOneThreeCardData = GameDataBase.CreateByteBuffer (CCMDGame.MAX_COUNT, 0);
+			byte cbTakeOneThreeCardCount = 0;
+			byte[] cbTakeOneBombCardData = GameDataBase.CreateByteBuffer (CCMDGame.MAX_COUNT, 0);
+			byte cbTakeOneBombCardCount = 0;
 			// Bombs are taken out first so that triples for the take-one forms never come from a
 			// four-of-a-kind.
-			this.GetAllBomCard (array, cbHandCardCount, array12, ref b37);
-			this.RemoveCard (array12, b37, array, cbHandCardCount);
+			this.GetAllBomCard (cbTmpCardData, cbHandCardCount, cbTakeOneBombCardData, ref cbTakeOneBombCardCount);
+			this.RemoveCard (cbTakeOneBombCardData, cbTakeOneBombCardCount, cbTmpCardData, cbHandCardCount);
 			// Only the cards left after bomb removal are searched for triples.
-			this.GetAllThreeCard (array, (byte)(cbHandCardCount - b37), array11, ref b36);
-			byte[] array13 = GameDataBase.CreateByteBuffer ((int)CCMDGame.MAX_COUNT, 0);
-			GameDataBase.CopyMemory (ref array13, ref array, (byte)(cbHandCardCount - b37), 0, 0);
-			byte b38 = (byte)(cbHandCardCount - b37 - b36);
+			this.GetAllThreeCard (cbTmpCardData, (byte)(cbHandCardCount - cbTakeOneBombCardCount), cbTakeOneThreeCardData, ref cbTakeOneThreeCardCount);
+			byte[] cbTakeOneSingleCardData = GameDataBase.CreateByteBuffer (CCMDGame.MAX_COUNT, 0);
+			GameDataBase.CopyMemory (ref cbTakeOneSingleCardData, ref cbTmpCardData, (byte)(cbHandCardCount - cbTakeOneBombCardCount), 0, 0);
+			byte cbTakeOneSingleCardCount = (byte)(cbHandCardCount - cbTakeOneBombCardCount - cbTakeOneThreeCardCount);
 			// The cards left over here are neither in bombs nor in triples, and only these can
 			// serve as attached singles.
-			this.RemoveCard (array11, b36, array13, (byte)(cbHandCardCount - b37));
-			for (byte b39 = 0; b39 < b36; b39 += 3) {
-				for (byte b40 = 0; b40 < b38; b40 += 1) {
-					byte cbCardTypeCount8 = CardTypeResult [(int)CCMDGame.CT_THREE_TAKE_ONE].cbCardTypeCount;
-					CardTypeResult [(int)CCMDGame.CT_THREE_TAKE_ONE].cbCardType = CCMDGame.CT_THREE_TAKE_ONE;
-					CardTypeResult [(int)CCMDGame.CT_THREE_TAKE_ONE].cbCardData [(int)cbCardTypeCount8] [0] = array11 [(int)b39];
-					CardTypeResult [(int)CCMDGame.CT_THREE_TAKE_ONE].cbCardData [(int)cbCardTypeCount8] [1] = array11 [(int)b39 + 1];
-					CardTypeResult [(int)CCMDGame.CT_THREE_TAKE_ONE].cbCardData [(int)cbCardTypeCount8] [2] = array11 [(int)b39 + 2];
-					CardTypeResult [(int)CCMDGame.CT_THREE_TAKE_ONE].cbCardData [(int)cbCardTypeCount8] [3] = array13 [(int)b40];
-					CardTypeResult [(int)CCMDGame.CT_THREE_TAKE_ONE].cbEachHandCardCount [(int)cbCardTypeCount8] = 4;
-					CardTypeResult [(int)CCMDGame.CT_THREE_TAKE_ONE].cbCardTypeCount += 1;
+			this.RemoveCard (cbTakeOneThreeCardData, cbTakeOneThreeCardCount, cbTakeOneSingleCardData, (byte)(cbHandCardCount - cbTakeOneBombCardCount));
+			for (byte cbThreeIndex = 0; cbThreeIndex < cbTakeOneThreeCardCount; cbThreeIndex += 3) {
+				for (byte cbSingleIndex = 0; cbSingleIndex < cbTakeOneSingleCardCount; cbSingleIndex += 1) {
+					byte cbCardTypeCount = CardTypeResult [CCMDGame.CT_THREE_TAKE_ONE].cbCardTypeCount;
+					CardTypeResult [CCMDGame.CT_THREE_TAKE_ONE].cbCardType = CCMDGame.CT_THREE_TAKE_ONE;
+					CardTypeResult [CCMDGame.CT_THREE_TAKE_ONE].cbCardData [cbCardTypeCount] [0] = cbTakeOneThreeCardData [cbThreeIndex];
+					CardTypeResult [CCMDGame.CT_THREE_TAKE_ONE].cbCardData [cbCardTypeCount] [1] = cbTakeOneThreeCardData [cbThreeIndex + 1];
+					CardTypeResult [CCMDGame.CT_THREE_TAKE_ONE].cbCardData [cbCardTypeCount] [2] = cbTakeOneThreeCardData [cbThreeIndex + 2];
+					CardTypeResult [CCMDGame.CT_THREE_TAKE_ONE].cbCardData [cbCardTypeCount] [3] = cbTakeOneSingleCardData [cbSingleIndex];
+					CardTypeResult [CCMDGame.CT_THREE_TAKE_ONE].cbEachHandCardCount [cbCardTypeCount] = 4;
+					CardTypeResult [CCMDGame.CT_THREE_TAKE_ONE].cbCardTypeCount += 1;
 				}
 			}
-			byte b41 = b36;
-			bool flag4 = true;
-			byte b42 = 0;
+			byte cbTakeOneThreeLeftCount = cbTakeOneThreeCardCount;
+			bool bSearchTakeOneLine = true;
+			byte cbTakeOneLineStart = 0;
 			// A triple with logic value 15 sorts first and cannot join a run, so the run search
 			// starts at the next triple.
-			if (this.GetCardLogicValue (array11 [0]) == 15) {
-				b42 = 3;
+			if (this.GetCardLogicValue (cbTakeOneThreeCardData [0]) == 15) {
+				cbTakeOneLineStart = 3;
 			}
 			// A run of triples needs at least two of them.
 			byte finishNum = 2;
-			while ((int)b41 >= 3 * finishNum && flag4) {
-				byte b43 = this.GetCardLogicValue (array11 [(int)b42]);
-				byte runStart = b42;
-				byte[] array14 = GameDataBase.CreateByteBuffer ((int)CCMDGame.MAX_COUNT, 0);
-				byte b44 = 3;
-				array14 [0] = array11 [(int)b42];
-				array14 [1] = array11 [(int)(b42 + 1)];
-				array14 [2] = array11 [(int)(b42 + 2)];
-				flag4 = false;
-				for (byte b45 = (byte)(3 + b42); b45 < b41; b45 += 3) {
-					if ((int)b43 - (int)this.GetCardLogicValue (array11 [(int)b45]) != 1) {
-						b42 = b45;
-						if (b41 - b45 >= 3 * (int)finishNum) {
-							flag4 = true;
+			while (cbTakeOneThreeLeftCount >= 3 * finishNum && bSearchTakeOneLine) {
+				byte cbLastValue = this.GetCardLogicValue (cbTakeOneThreeCardData [cbTakeOneLineStart]);
+				byte runStart = cbTakeOneLineStart;
+				byte[] cbTakeOneLineCardData = GameDataBase.CreateByteBuffer (CCMDGame.MAX_COUNT, 0);
+				byte cbTakeOneLineCardCount = 3;
+				cbTakeOneLineCardData [0] = cbTakeOneThreeCardData [cbTakeOneLineStart];
+				cbTakeOneLineCardData [1] = cbTakeOneThreeCardData [cbTakeOneLineStart + 1];
+				cbTakeOneLineCardData [2] = cbTakeOneThreeCardData [cbTakeOneLineStart + 2];
+				bSearchTakeOneLine = false;
+				for (byte cbThreeIndex = (byte)(3 + cbTakeOneLineStart); cbThreeIndex < cbTakeOneThreeLeftCount; cbThreeIndex += 3) {
+					if (cbLastValue - this.GetCardLogicValue (cbTakeOneThreeCardData [cbThreeIndex]) != 1) {
+						cbTakeOneLineStart = cbThreeIndex;
+						if (cbTakeOneThreeLeftCount - cbThreeIndex >= 3 * finishNum) {
+							bSearchTakeOneLine = true;
 						}
 						break;
 					}
-					b43 = this.GetCardLogicValue (array11 [(int)b45]);
-					array14 [(int)b44] = array11 [(int)b45];
-					array14 [(int)(b44 + 1)] = array11 [(int)(b45 + 1)];
-					array14 [(int)(b44 + 2)] = array11 [(int)(b45 + 2)];
-					b44 += 3;
+					cbLastValue = this.GetCardLogicValue (cbTakeOneThreeCardData [cbThreeIndex]);
+					cbTakeOneLineCardData [cbTakeOneLineCardCount] = cbTakeOneThreeCardData [cbThreeIndex];
+					cbTakeOneLineCardData [cbTakeOneLineCardCount + 1] = cbTakeOneThreeCardData [cbThreeIndex + 1];
+					cbTakeOneLineCardData [cbTakeOneLineCardCount + 2] = cbTakeOneThreeCardData [cbThreeIndex + 2];
+					cbTakeOneLineCardCount += 3;
 				}
-				if (b44 > 3) {
+				if (cbTakeOneLineCardCount > 3) {
 					// Drops leading triples one at a time but always keeps at least two. Three
 					// triples give 9+3=12 cards, then 6+2=8.
-					for (byte b47 = 0; b47 < b44 - 3; b47 += 3) {
-						byte b48 = (byte)(b44 - b47);
+					for (byte cbOffset = 0; cbOffset < cbTakeOneLineCardCount - 3; cbOffset += 3) {
+						byte cbWindowCount = (byte)(cbTakeOneLineCardCount - cbOffset);
 						// Each triple in the run takes one attached single.
-						byte b49 = (byte)(b48 / 3);
-						if ((int)b38 >= (int)b49) {
-							byte[] array16 = GameDataBase.CreateByteBuffer (5, 0);
+						byte cbAttachCount = (byte)(cbWindowCount / 3);
+						if (cbTakeOneSingleCardCount >= cbAttachCount) {
+							byte[] cbCombineData = GameDataBase.CreateByteBuffer (5, 0);
 							// Room for 254 combinations of up to five attached cards.
-							byte[][] array17 = GameDataBase.CreateByteBuffer_2 (254, 5, 0);
-							byte b50 = 0;
-							this.Combination (array16, 0, array17, ref b50, array13, b49, b38, b49);
-							for (int i = 0; i < (int)b50; i ++) {
-								byte[] array18 = GameDataBase.CreateByteBuffer (b48, 0);
-								GameDataBase.CopyMemory (ref array18, ref array14, b48, b47, 0);
-								byte index = CardTypeResult [(int)CCMDGame.CT_THREE_TAKE_ONE].cbCardTypeCount;
-								CardTypeResult [(int)CCMDGame.CT_THREE_TAKE_ONE].cbCardType = CCMDGame.CT_THREE_TAKE_ONE;
-								GameDataBase.CopyMemory (ref CardTypeResult [(int)CCMDGame.CT_THREE_TAKE_ONE].cbCardData [(int)index], ref array18, b48, 0, 0);
+							byte[][] cbCombineResultData = GameDataBase.CreateByteBuffer_2 (CCMDGame.MAX_TYPE_COUNT, 5, 0);
+							byte cbCombineResultCount = 0;
+							this.Combination (cbCombineData, 0, cbCombineResultData, ref cbCombineResultCount, cbTakeOneSingleCardData, cbAttachCount, cbTakeOneSingleCardCount, cbAttachCount);
+							for (int i = 0; i < cbCombineResultCount; i ++) {
+								byte[] cbWindowCardData = GameDataBase.CreateByteBuffer (cbWindowCount, 0);
+								GameDataBase.CopyMemory (ref cbWindowCardData, ref cbTakeOneLineCardData, cbWindowCount, cbOffset, 0);
+								byte index = CardTypeResult [CCMDGame.CT_THREE_TAKE_ONE].cbCardTypeCount;
+								CardTypeResult [CCMDGame.CT_THREE_TAKE_ONE].cbCardType = CCMDGame.CT_THREE_TAKE_ONE;
+								GameDataBase.CopyMemory (ref CardTypeResult [CCMDGame.CT_THREE_TAKE_ONE].cbCardData [index], ref cbWindowCardData, cbWindowCount, 0, 0);
 								// The chosen singles go straight after the triple cards.
-								GameDataBase.CopyMemory (ref CardTypeResult [(int)CCMDGame.CT_THREE_TAKE_ONE].cbCardData [(int)index], ref array17 [i], b49, 0, b48);
-								CardTypeResult [(int)CCMDGame.CT_THREE_TAKE_ONE].cbEachHandCardCount [(int)index] = (byte)((int)b48 + (int)b49);
-								CardTypeResult [(int)CCMDGame.CT_THREE_TAKE_ONE].cbCardTypeCount += 1;
-								if (CardTypeResult [(int)CCMDGame.CT_THREE_TAKE_ONE].cbCardTypeCount >= CCMDGame.MAX_TYPE_COUNT) {
+								GameDataBase.CopyMemory (ref CardTypeResult [CCMDGame.CT_THREE_TAKE_ONE].cbCardData [index], ref cbCombineResultData [i], cbAttachCount, 0, cbWindowCount);
+								CardTypeResult [CCMDGame.CT_THREE_TAKE_ONE].cbEachHandCardCount [index] = (byte)(cbWindowCount + cbAttachCount);
+								CardTypeResult [CCMDGame.CT_THREE_TAKE_ONE].cbCardTypeCount += 1;
+								if (CardTypeResult [CCMDGame.CT_THREE_TAKE_ONE].cbCardTypeCount >= CCMDGame.MAX_TYPE_COUNT) {
 									Debug.LogError ("ASSERT");
 								}
 							}
 						}
 					}
-					flag4 = true;
+					bSearchTakeOneLine = true;
 					// Removes the run of triples that was just used before looking for the next
 					// run.
-					this.RemoveCard (array14, b44, array11, b41);
-					b41 -= b44;
+					this.RemoveCard (cbTakeOneLineCardData, cbTakeOneLineCardCount, cbTakeOneThreeCardData, cbTakeOneThreeLeftCount);
+					cbTakeOneThreeLeftCount -= cbTakeOneLineCardCount;
 					// The triples after the removed run move up, so the next run begins at its start.
-					b42 = runStart;
+					cbTakeOneLineStart = runStart;
 				}
 			}
-			GameDataBase.CopyMemory (ref array, ref array2, (byte)cbHandCardCount, 0, 0);
-			byte[] array19 = GameDataBase.CreateByteBuffer ((int)CCMDGame.MAX_COUNT, 0);
-			byte b51 = 0;
-			byte[] array20 = GameDataBase.CreateByteBuffer ((int)CCMDGame.MAX_COUNT, 0);
-			byte b52 = 0;
+			GameDataBase.CopyMemory (ref cbTmpCardData, ref cbSortedCardData, cbHandCardCount, 0, 0);
+			byte[] cbTakeTwoThreeCardData = GameDataBase.CreateByteBuffer (CCMDGame.MAX_COUNT, 0);
+			byte cbTakeTwoThreeCardCount = 0;
+			byte[] cbTakeTwoLeftCardData = GameDataBase.CreateByteBuffer (CCMDGame.MAX_COUNT, 0);
+			byte cbTakeTwoLeftCardCount = 0;
 			// Triples here come from the full hand, bombs included. Pairs are then searched only
 			// among cards that are in no triple.
-			this.GetAllThreeCard (array, cbHandCardCount, array19, ref b51);
-			GameDataBase.CopyMemory (ref array20, ref array, (byte)cbHandCardCount, 0, 0);
-			this.RemoveCard (array19, b51, array20, cbHandCardCount);
-			b52 = (byte)(cbHandCardCount - b51);
-			byte[] array21 = GameDataBase.CreateByteBuffer ((int)CCMDGame.MAX_COUNT, 0);
-			byte b53 = 0;
-			this.GetAllDoubleCard (array20, b52, array21, ref b53);
-			for (byte b54 = 0; b54 < b51; b54 += 3) {
-				for (byte b55 = 0; b55 < b53; b55 += 2) {
-					byte cbCardTypeCount9 = CardTypeResult [(int)CCMDGame.CT_THREE_TAKE_TWO].cbCardTypeCount;
-					CardTypeResult [(int)CCMDGame.CT_THREE_TAKE_TWO].cbCardType = CCMDGame.CT_THREE_TAKE_TWO;
-					CardTypeResult [(int)CCMDGame.CT_THREE_TAKE_TWO].cbCardData [(int)cbCardTypeCount9] [0] = array19 [(int)b54];
-					CardTypeResult [(int)CCMDGame.CT_THREE_TAKE_TWO].cbCardData [(int)cbCardTypeCount9] [1] = array19 [(int)b54 + 1];
-					CardTypeResult [(int)CCMDGame.CT_THREE_TAKE_TWO].cbCardData [(int)cbCardTypeCount9] [2] = array19 [(int)b54 + 2];
-					CardTypeResult [(int)CCMDGame.CT_THREE_TAKE_TWO].cbCardData [(int)cbCardTypeCount9] [3] = array21 [(int)b55];
-					CardTypeResult [(int)CCMDGame.CT_THREE_TAKE_TWO].cbCardData [(int)cbCardTypeCount9] [4] = array21 [(int)b55 + 1];
-					CardTypeResult [(int)CCMDGame.CT_THREE_TAKE_TWO].cbEachHandCardCount [(int)cbCardTypeCount9] = 5;
-					CardTypeResult [(int)CCMDGame.CT_THREE_TAKE_TWO].cbCardTypeCount += 1;
+			this.GetAllThreeCard (cbTmpCardData, cbHandCardCount, cbTakeTwoThreeCardData, ref cbTakeTwoThreeCardCount);
+			GameDataBase.CopyMemory (ref cbTakeTwoLeftCardData, ref cbTmpCardData, cbHandCardCount, 0, 0);
+			this.RemoveCard (cbTakeTwoThreeCardData, cbTakeTwoThreeCardCount, cbTakeTwoLeftCardData, cbHandCardCount);
+			cbTakeTwoLeftCardCount = (byte)(cbHandCardCount - cbTakeTwoThreeCardCount);
+			byte[] cbTakeTwoDoubleCardData = GameDataBase.CreateByteBuffer (CCMDGame.MAX_COUNT, 0);
+			byte cbTakeTwoDoubleCardCount = 0;
+			this.GetAllDoubleCard (cbTakeTwoLeftCardData, cbTakeTwoLeftCardCount, cbTakeTwoDoubleCardData, ref cbTakeTwoDoubleCardCount);
+			for (byte cbThreeIndex = 0; cbThreeIndex < cbTakeTwoThreeCardCount; cbThreeIndex += 3) {
+				for (byte cbDoubleIndex = 0; cbDoubleIndex < cbTakeTwoDoubleCardCount; cbDoubleIndex += 2) {
+					byte cbCardTypeCount = CardTypeResult [CCMDGame.CT_THREE_TAKE_TWO].cbCardTypeCount;
+					CardTypeResult [CCMDGame.CT_THREE_TAKE_TWO].cbCardType = CCMDGame.CT_THREE_TAKE_TWO;
+					CardTypeResult [CCMDGame.CT_THREE_TAKE_TWO].cbCardData [cbCardTypeCount] [0] = cbTakeTwoThreeCardData [cbThreeIndex];
+					CardTypeResult [CCMDGame.CT_THREE_TAKE_TWO].cbCardData [cbCardTypeCount] [1] = cbTakeTwoThreeCardData [cbThreeIndex + 1];
+					CardTypeResult [CCMDGame.CT_THREE_TAKE_TWO].cbCardData [cbCardTypeCount] [2] = cbTakeTwoThreeCardData [cbThreeIndex + 2];
+					CardTypeResult [CCMDGame.CT_THREE_TAKE_TWO].cbCardData [cbCardTypeCount] [3] = cbTakeTwoDoubleCardData [cbDoubleIndex];
+					CardTypeResult [CCMDGame.CT_THREE_TAKE_TWO].cbCardData [cbCardTypeCount] [4] = cbTakeTwoDoubleCardData [cbDoubleIndex + 1];
+					CardTypeResult [CCMDGame.CT_THREE_TAKE_TWO].cbEachHandCardCount [cbCardTypeCount] = 5;
+					CardTypeResult [CCMDGame.CT_THREE_TAKE_TWO].cbCardTypeCount += 1;
 				}
 			}
-			byte b56 = b51;
-			bool flag5 = true;
-			byte b57 = 0;
-			if (this.GetCardLogicValue (array19 [0]) == 15) {
-				b57 = 3;
+			byte cbTakeTwoThreeLeftCount = cbTakeTwoThreeCardCount;
+			bool bSearchTakeTwoLine = true;
+			byte cbTakeTwoLineStart = 0;
+			if (this.GetCardLogicValue (cbTakeTwoThreeCardData [0]) == 15) {
+				cbTakeTwoLineStart = 3;
 			}
-			while ((int) b56 >= 3 * finishNum && flag5) {
-				byte b58 = this.GetCardLogicValue (array19 [(int)b57]);
-				byte runStart = b57;
-				byte[] array22 = GameDataBase.CreateByteBuffer ((int)CCMDGame.MAX_COUNT, 0);
-				byte b59 = 3;
-				array22 [0] = array19 [(int)b57];
-				array22 [1] = array19 [(int)(b57 + 1)];
-				array22 [2] = array19 [(int)(b57 + 2)];
-				flag5 = false;
-				for (byte b60 = (byte)(3 + b57); b60 < b56; b60 += 3) {
-					if ((int)b58 - (int)this.GetCardLogicValue (array19 [(int)b60]) != 1) {
-						b57 = b60;
-						if (b56 - b60 >= 3 * finishNum) {
-							flag5 = true;
+			while (cbTakeTwoThreeLeftCount >= 3 * finishNum && bSearchTakeTwoLine) {
+				byte cbLastValue = this.GetCardLogicValue (cbTakeTwoThreeCardData [cbTakeTwoLineStart]);
+				byte runStart = cbTakeTwoLineStart;
+				byte[] cbTakeTwoLineCardData = GameDataBase.CreateByteBuffer (CCMDGame.MAX_COUNT, 0);
+				byte cbTakeTwoLineCardCount = 3;
+				cbTakeTwoLineCardData [0] = cbTakeTwoThreeCardData [cbTakeTwoLineStart];
+				cbTakeTwoLineCardData [1] = cbTakeTwoThreeCardData [cbTakeTwoLineStart + 1];
+				cbTakeTwoLineCardData [2] = cbTakeTwoThreeCardData [cbTakeTwoLineStart + 2];
+				bSearchTakeTwoLine = false;
+				for (byte cbThreeIndex = (byte)(3 + cbTakeTwoLineStart); cbThreeIndex < cbTakeTwoThreeLeftCount; cbThreeIndex += 3) {
+					if (cbLastValue - this.GetCardLogicValue (cbTakeTwoThreeCardData [cbThreeIndex]) != 1) {
+						cbTakeTwoLineStart = cbThreeIndex;
+						if (cbTakeTwoThreeLeftCount - cbThreeIndex >= 3 * finishNum) {
+							bSearchTakeTwoLine = true;
 						}
 						break;
 					}
-					b58 = this.GetCardLogicValue (array19 [(int)b60]);
-					array22 [(int)b59] = array19 [(int)b60];
-					array22 [(int)(b59 + 1)] = array19 [(int)(b60 + 1)];
-					array22 [(int)(b59 + 2)] = array19 [(int)(b60 + 2)];
-					b59 += 3;
+					cbLastValue = this.GetCardLogicValue (cbTakeTwoThreeCardData [cbThreeIndex]);
+					cbTakeTwoLineCardData [cbTakeTwoLineCardCount] = cbTakeTwoThreeCardData [cbThreeIndex];
+					cbTakeTwoLineCardData [cbTakeTwoLineCardCount + 1] = cbTakeTwoThreeCardData [cbThreeIndex + 1];
+					cbTakeTwoLineCardData [cbTakeTwoLineCardCount + 2] = cbTakeTwoThreeCardData [cbThreeIndex + 2];
+					cbTakeTwoLineCardCount += 3;
 				}
-				if (b59 > 3) {
-					for (byte b61 = 0; b61 < b59 - 3; b61 += 3) {
-						byte b62 = (byte)(b59 - b61);
-						byte b63 = (byte)(b62 / 3);
-						if ((int)b52 >= (int)b63) {
-							byte[] array23 = GameDataBase.CreateByteBuffer (10, 0);
-							byte b64 = 0;
-							byte b65 = 0;
+				if (cbTakeTwoLineCardCount > 3) {
+					for (byte cbOffset = 0; cbOffset < cbTakeTwoLineCardCount - 3; cbOffset += 3) {
+						byte cbWindowCount = (byte)(cbTakeTwoLineCardCount - cbOffset);
+						byte cbAttachCount = (byte)(cbWindowCount / 3);
+						if (cbTakeTwoLeftCardCount >= cbAttachCount) {
+							byte[] cbDoubleOffsetData = GameDataBase.CreateByteBuffer (10, 0);
+							byte cbDoubleOffset = 0;
+							byte cbDoubleOffsetCount = 0;
 							// Records the start offset of each pair (0, 2, 4, ...), so
 							// combinations pick whole pairs. The buffer holds 10 offsets, so at
 							// most 10 pairs.
-							while ((int) b64 < (int)b53) {
-								array23 [(int)b65] = b64;
-								b64 += 2;
-								b65 += 1;
+							while (cbDoubleOffset < cbTakeTwoDoubleCardCount) {
+								cbDoubleOffsetData [cbDoubleOffsetCount] = cbDoubleOffset;
+								cbDoubleOffset += 2;
+								cbDoubleOffsetCount += 1;
 							}
-							byte[] array24 = GameDataBase.CreateByteBuffer (5, 0);
-							byte[][] array25 = GameDataBase.CreateByteBuffer_2 (254, 5, 0);
-							byte b66 = 0;
+							byte[] cbCombineData = GameDataBase.CreateByteBuffer (5, 0);
+							byte[][] cbCombineResultData = GameDataBase.CreateByteBuffer_2 (CCMDGame.MAX_TYPE_COUNT, 5, 0);
+							byte cbCombineResultCount = 0;
 							// Chooses one pair for each triple in the run.
-							this.Combination (array24, 0, array25, ref b66, array23, b63, (byte) (b53 / 2), b63);
-							if ((int)b66 > 254) {
+							this.Combination (cbCombineData, 0, cbCombineResultData, ref cbCombineResultCount, cbDoubleOffsetData, cbAttachCount, (byte) (cbTakeTwoDoubleCardCount / 2), cbAttachCount);
+							if (cbCombineResultCount > CCMDGame.MAX_TYPE_COUNT) {
 								Debug.LogError ("ASSERT");
 							}
-							for (byte b67 = 0; b67 < b66; b67 += 1) {
-								byte[] array26 = GameDataBase.CreateByteBuffer ((int) b62, 0);
-								GameDataBase.CopyMemory (ref array26, ref array22, (byte) b62, (byte) b61, 0);
-								byte index2 = CardTypeResult [(int)CCMDGame.CT_THREE_TAKE_TWO].cbCardTypeCount;
-								CardTypeResult [(int)CCMDGame.CT_THREE_TAKE_TWO].cbCardType = CCMDGame.CT_THREE_TAKE_TWO;
-								GameDataBase.CopyMemory (ref CardTypeResult [(int)CCMDGame.CT_THREE_TAKE_TWO].cbCardData [(int)index2], ref array26, b62, 0, 0);
-								byte b68 = 0;
-								byte b69 = 0;
-								while ((int)b68 < (int)b63) {
-									CardTypeResult [(int)CCMDGame.CT_THREE_TAKE_TWO].cbCardData [(int)index2] [(int)b62 + (int)b69] = array21 [(int)array25 [(int)b67] [(int)b68]];
-									CardTypeResult [(int)CCMDGame.CT_THREE_TAKE_TWO].cbCardData [(int)index2] [(int) b62 + (int)b69 + 1] = array21 [(int)array25 [(int)b67] [(int)b68] + 1];
-									b68 += 1;
-									b69 += 2;
+							for (byte cbCombineIndex = 0; cbCombineIndex < cbCombineResultCount; cbCombineIndex += 1) {
+								byte[] cbWindowCardData = GameDataBase.CreateByteBuffer (cbWindowCount, 0);
+								GameDataBase.CopyMemory (ref cbWindowCardData, ref cbTakeTwoLineCardData, cbWindowCount, cbOffset, 0);
+								byte index = CardTypeResult [CCMDGame.CT_THREE_TAKE_TWO].cbCardTypeCount;
+								CardTypeResult [CCMDGame.CT_THREE_TAKE_TWO].cbCardType = CCMDGame.CT_THREE_TAKE_TWO;
+								GameDataBase.CopyMemory (ref CardTypeResult [CCMDGame.CT_THREE_TAKE_TWO].cbCardData [index], ref cbWindowCardData, cbWindowCount, 0, 0);
+								byte cbAttachIndex = 0;
+								byte cbAttachCardCount = 0;
+								while (cbAttachIndex < cbAttachCount) {
+									CardTypeResult [CCMDGame.CT_THREE_TAKE_TWO].cbCardData [index] [cbWindowCount + cbAttachCardCount] = cbTakeTwoDoubleCardData [cbCombineResultData [cbCombineIndex] [cbAttachIndex]];
+									CardTypeResult [CCMDGame.CT_THREE_TAKE_TWO].cbCardData [index] [cbWindowCount + cbAttachCardCount + 1] = cbTakeTwoDoubleCardData [cbCombineResultData [cbCombineIndex] [cbAttachIndex] + 1];
+									cbAttachIndex += 1;
+									cbAttachCardCount += 2;
 								}
 								// Two triples with two pairs give 6+2*2=10 cards.
-								CardTypeResult [(int)CCMDGame.CT_THREE_TAKE_TWO].cbEachHandCardCount [(int)index2] = (byte)((int)b62 + 2 * (int)b63);
-								CardTypeResult [(int)CCMDGame.CT_THREE_TAKE_TWO].cbCardTypeCount += 1;
-								if (CardTypeResult [(int)CCMDGame.CT_THREE_TAKE_TWO].cbCardTypeCount >= CCMDGame.MAX_TYPE_COUNT) {
+								CardTypeResult [CCMDGame.CT_THREE_TAKE_TWO].cbEachHandCardCount [index] = (byte)(cbWindowCount + 2 * cbAttachCount);
+								CardTypeResult [CCMDGame.CT_THREE_TAKE_TWO].cbCardTypeCount += 1;
+								if (CardTypeResult [CCMDGame.CT_THREE_TAKE_TWO].cbCardTypeCount >= CCMDGame.MAX_TYPE_COUNT) {
 									Debug.LogError ("ASSERT");
 								}
 							}
 						}
 					}
-					flag5 = true;
-					this.RemoveCard (array22, b59, array19, b56);
-					b56 -= b59;
-					b57 = runStart;
+					bSearchTakeTwoLine = true;
+					this.RemoveCard (cbTakeTwoLineCardData, cbTakeTwoLineCardCount, cbTakeTwoThreeCardData, cbTakeTwoThreeLeftCount);
+					cbTakeTwoThreeLeftCount -= cbTakeTwoLineCardCount;
+					cbTakeTwoLineStart = runStart;
 				}
 			}
 		}
@@ -517,75 +517,75 @@ namespace DouDiZhu {
         /// hand.
         /// </summary>
         public byte AnalyseSinleCardCount(byte[] cbHandCardData, byte cbHandCardCount, byte[] cbWantOutCardData, byte cbWantOutCardCount, byte[] cbSingleCardData = null) {
-			byte[] array = new byte[CCMDGame.MAX_COUNT];
-			byte b = 0;
-			for (int i = 0; i < (int)cbHandCardCount; i ++) {
-				array [i] = cbHandCardData [i];
+			byte[] cbRemainCardData = new byte[CCMDGame.MAX_COUNT];
+			byte cbRemainCardCount = 0;
+			for (int i = 0; i < cbHandCardCount; i ++) {
+				cbRemainCardData [i] = cbHandCardData [i];
 			}
-			this.SortCardList (array, cbHandCardCount, CCMDGame.ST_ORDER);
+			this.SortCardList (cbRemainCardData, cbHandCardCount, CCMDGame.ST_ORDER);
 			if (cbWantOutCardCount != 0) {
-				this.RemoveCard (cbWantOutCardData, cbWantOutCardCount, array, cbHandCardCount);
+				this.RemoveCard (cbWantOutCardData, cbWantOutCardCount, cbRemainCardData, cbHandCardCount);
 			}
 			// Every card in cbWantOutCardData must be in the hand, because its count is subtracted
 			// regardless.
-			b = (byte)(cbHandCardCount - cbWantOutCardCount);
-			CGameAndroidLogic.pGetAllCardFun[] array2 = new CGameAndroidLogic.pGetAllCardFun[4];
-			array2 [0] = new CGameAndroidLogic.pGetAllCardFun (this.GetAllBomCard);
-			array2 [1] = new CGameAndroidLogic.pGetAllCardFun (this.GetAllLineCard);
-			array2 [2] = new CGameAndroidLogic.pGetAllCardFun (this.GetAllThreeCard);
-			array2 [3] = new CGameAndroidLogic.pGetAllCardFun (this.GetAllDoubleCard);
-			byte[] array3 = new byte[]{
+			cbRemainCardCount = (byte)(cbHandCardCount - cbWantOutCardCount);
+			CGameAndroidLogic.pGetAllCardFun[] pGetAllCardFunArray = new CGameAndroidLogic.pGetAllCardFun[4];
+			pGetAllCardFunArray [0] = new CGameAndroidLogic.pGetAllCardFun (this.GetAllBomCard);
+			pGetAllCardFunArray [1] = new CGameAndroidLogic.pGetAllCardFun (this.GetAllLineCard);
+			pGetAllCardFunArray [2] = new CGameAndroidLogic.pGetAllCardFun (this.GetAllThreeCard);
+			pGetAllCardFunArray [3] = new CGameAndroidLogic.pGetAllCardFun (this.GetAllDoubleCard);
+			byte[] cbFunIndexList = new byte[]{
 				0,
 				1,
 				2,
 				3
 			};
-			byte[][] array4 = GameDataBase.CreateByteBuffer_2 (24, 4, 0);
-			byte length = 0;
+			byte[][] cbPermutationData = GameDataBase.CreateByteBuffer_2 (24, 4, 0);
+			byte cbPermutationCount = 0;
 			// Each extractor removes cards greedily, so the leftover singles depend on the order
 			// they run in. All 24 orders of the four extractors are tried.
-			this.Permutation (array3, 0, 4, array4, ref length);
-			if ((int)length != 24) {
+			this.Permutation (cbFunIndexList, 0, 4, cbPermutationData, ref cbPermutationCount);
+			if (cbPermutationCount != 24) {
 				Debug.LogError ("ASSERT");
 			}
 			// If the permutation count is wrong, MAX_COUNT is returned, which is never lower than
 			// a real result.
-			if ((int)length != 24) {
+			if (cbPermutationCount != 24) {
 				return CCMDGame.MAX_COUNT;
 			}
-			byte b2 = CCMDGame.MAX_COUNT;
-			for (byte b3 = 0; b3 < 24; b3 += 1) {
-				byte[] array5 = new byte[CCMDGame.MAX_COUNT];
-				byte b4 = b;
-				for (int j = 0; j < (int)b; j ++) {
-					array5 [j] = array [j];
+			byte cbMinSingleCardCount = CCMDGame.MAX_COUNT;
+			for (byte cbPermutationIndex = 0; cbPermutationIndex < 24; cbPermutationIndex += 1) {
+				byte[] cbTmpCardData = new byte[CCMDGame.MAX_COUNT];
+				byte cbTmpCardCount = cbRemainCardCount;
+				for (int j = 0; j < cbRemainCardCount; j ++) {
+					cbTmpCardData [j] = cbRemainCardData [j];
 				}
-				for (byte b5 = 0; b5 < 4; b5 += 1) {
-					byte b6 = array4 [(int)b3] [(int)b5];
-					if ((int)b6 < 0 && (int)b6 >= 4) {
+				for (byte cbOrderIndex = 0; cbOrderIndex < 4; cbOrderIndex += 1) {
+					byte cbFunIndex = cbPermutationData [cbPermutationIndex] [cbOrderIndex];
+					if (cbFunIndex < 0 && cbFunIndex >= 4) {
 						Debug.LogError ("ASSERT");
 					}
-					if ((int)b6 < 0 || (int)b6 >= 4) {
+					if (cbFunIndex < 0 || cbFunIndex >= 4) {
 						return CCMDGame.MAX_COUNT;
 					}
-					this.pTmpGetAllCardFun = array2 [(int)b6];
-					byte[] array6 = new byte[CCMDGame.MAX_COUNT];
-					byte b7 = 0;
-					this.pTmpGetAllCardFun (array5, b4, array6, ref b7);
-					if (b7 != 0) {
+					this.pTmpGetAllCardFun = pGetAllCardFunArray [cbFunIndex];
+					byte[] cbResultCardData = new byte[CCMDGame.MAX_COUNT];
+					byte cbResultCardCount = 0;
+					this.pTmpGetAllCardFun (cbTmpCardData, cbTmpCardCount, cbResultCardData, ref cbResultCardCount);
+					if (cbResultCardCount != 0) {
 						// The cards just found are removed, so later extractors only see what is
 						// left.
-						this.RemoveCard (array6, b7, array5, b4);
+						this.RemoveCard (cbResultCardData, cbResultCardCount, cbTmpCardData, cbTmpCardCount);
 					}
-					b4 -= b7;
+					cbTmpCardCount -= cbResultCardCount;
 				}
-				byte[] array7 = new byte[CCMDGame.MAX_COUNT];
-				byte b8 = 0;
-				this.GetAllSingleCard (array5, b4, array7, ref b8);
+				byte[] cbLeftSingleCardData = new byte[CCMDGame.MAX_COUNT];
+				byte cbLeftSingleCardCount = 0;
+				this.GetAllSingleCard (cbTmpCardData, cbTmpCardCount, cbLeftSingleCardData, ref cbLeftSingleCardCount);
 				// Keeps the smallest single count over all orders.
-				b2 = (b2 <= b8) ? b2 : b8;
+				cbMinSingleCardCount = (cbMinSingleCardCount <= cbLeftSingleCardCount) ? cbMinSingleCardCount : cbLeftSingleCardCount;
 			}
-			return b2;
+			return cbMinSingleCardCount;
 		}
     }
 }
